@@ -1,0 +1,30 @@
+using System.Web.Http;
+using Unity.AspNet.WebApi;
+
+[assembly: WebActivatorEx.PreApplicationStartMethod(typeof(API.UnityWebApiActivator), nameof(API.UnityWebApiActivator.Start))]
+[assembly: WebActivatorEx.ApplicationShutdownMethodAttribute(typeof(API.UnityWebApiActivator), nameof(API.UnityWebApiActivator.Shutdown))]
+
+namespace API
+{
+    /// <summary>Provides the bootstrapping for integrating Unity with WebApi when it is hosted in ASP.NET</summary>
+    public static class UnityWebApiActivator
+    {
+        /// <summary>Integrates Unity when the application starts.</summary>
+        public static void Start()
+        {
+            var container = UnityConfig.Container;
+
+            var resolver = new UnityDependencyResolver(container);
+
+            // Create and assign the dependency resolver for Web API to use.
+            GlobalConfiguration.Configuration.DependencyResolver = resolver;
+        }
+
+        /// <summary>Disposes the Unity container when the application is shut down.</summary>
+        public static void Shutdown()
+        {
+            var container = UnityConfig.Container;
+            container.Dispose();
+        }
+    }
+}

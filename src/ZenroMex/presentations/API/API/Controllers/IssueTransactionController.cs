@@ -1,0 +1,426 @@
+using IFMS.Handy.BL;
+using IFMS.Handy.Dto;
+using System.Collections.Generic;
+using System.Web.Http;
+
+namespace API.Controllers
+{
+    [RoutePrefixAttribute("api/IssueTransaction")]
+    public class IssueTransactionController : ApiController
+    {
+        private readonly IIssueTransactionBl _issueTransactionManager;
+
+        public IssueTransactionController(IIssueTransactionBl issueTransactionManager)
+        {
+            _issueTransactionManager = issueTransactionManager;
+        }
+
+        #region Get Data
+
+        [HttpGetAttribute]
+        [RouteAttribute("GetEmployee_Code/{employeecode?}")]
+        public ModelResult<Employee_CodeViewModel> GetEmployee_Code(string employeeCode = "")
+        {
+            List<Employee_CodeViewModel> list;
+
+            var CheckListModel = new Employee_CodeSearchModel
+            {
+                EmployeeCode = employeeCode
+            };
+
+            var result = _issueTransactionManager.GetEmployee_Code(CheckListModel, out list);
+            var res = new ModelResult<Employee_CodeViewModel>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.ListData = list;
+            }
+
+            return res;
+        }
+
+        [HttpGetAttribute]
+        [RouteAttribute("GetLocationLevelMax/{warehouse?}")]
+        public ModelResult<LocationLevelMaxViewModel> GetLocationLevelMax(string warehouse = "")
+        {
+            List<LocationLevelMaxViewModel> list;
+
+            var CheckModel = new LocationLevelMaxSearchModel
+            {
+                Warehouse = warehouse
+            };
+
+            var result = _issueTransactionManager.GetLocationLevelMax(CheckModel, out list);
+            var res = new ModelResult<LocationLevelMaxViewModel>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.ListData = list;
+            }
+
+            return res;
+        }
+
+        [HttpGetAttribute]
+        [RouteAttribute("CheckLotNo/{itemcode?}")]
+        public ModelResult<bool> CheckLotNo(string itemCode = "")
+        {
+            List<CheckLotNoViewModel> list;
+            bool b;
+
+            var CheckListModel = new CheckLotNoSearchModel
+            {
+                ItemCode = itemCode
+            };
+
+            var result = _issueTransactionManager.CheckLotNo(CheckListModel, out list, out b);
+            var res = new ModelResult<bool>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.Data = b;
+            }
+
+            return res;
+        }
+
+        [HttpGetAttribute]
+        [RouteAttribute("CheckLocationManager/{warehouse?}")]
+        public ModelResult<bool> CheckLocationManager(string warehouse = "")
+        {
+            List<LocationManagerViewModel> list;
+            bool b;
+
+            var CheckListModel = new LocationManagerSearchModel
+            {
+                Warehouse = warehouse
+            };
+
+            var result = _issueTransactionManager.CheckLocationManager(CheckListModel, out list, out b);
+            var res = new ModelResult<bool>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.Data = b;
+            }
+
+            return res;
+        }
+
+        [HttpGetAttribute]
+        [RouteAttribute("GetItem_AssignWarehouse/{warehousecode?}")]
+        public ModelResult<Item_AssignWarehouseViewModel> GetItem_AssignWarehouse(string warehouseCode = "")
+        {
+            List<Item_AssignWarehouseViewModel> list;
+
+            var CheckListModel = new Item_AssignWarehouseSearchModel
+            {
+                WarehouseCode = warehouseCode
+            };
+
+            var result = _issueTransactionManager.GetItem_AssignWarehouse(CheckListModel, out list);
+            var res = new ModelResult<Item_AssignWarehouseViewModel>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.ListData = list;
+            }
+
+            return res;
+        }
+
+        [HttpGetAttribute]
+        [RouteAttribute("GetItem_AssignWarehouse_Location/{locationcode?}/{warehousecode?}")]
+        public ModelResult<Item_AssignWarehouse_LocationViewModel> GetItem_AssignWarehouse_Location(string locationCode = "", string warehouseCode = "")
+        {
+            List<Item_AssignWarehouse_LocationViewModel> list;
+
+            var CheckListModel = new Item_AssignWarehouse_LocationSearchModel
+            {
+                LocationCode = locationCode,
+                WarehouseCode = warehouseCode,
+            };
+
+            var result = _issueTransactionManager.GetItem_AssignWarehouse_Location(CheckListModel, out list);
+            var res = new ModelResult<Item_AssignWarehouse_LocationViewModel>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.ListData = list;
+            }
+
+            return res;
+        }
+
+        [HttpGetAttribute]
+        [RouteAttribute("GetWarehouseActive/{warehousecode?}")]
+        public ModelResult<WarehouseActiveViewModel> GetWarehouseActive(string warehouseCode = "")
+        {
+            List<WarehouseActiveViewModel> list;
+
+            var CheckListModel = new WarehouseActiveSearchModel
+            {
+                WarehouseCode = warehouseCode
+            };
+
+            var result = _issueTransactionManager.GetWarehouseActive(CheckListModel, out list);
+            var res = new ModelResult<WarehouseActiveViewModel>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.ListData = list;
+            }
+
+            return res;
+        }
+
+        [HttpGetAttribute]
+        [RouteAttribute("GetItem_WarehouseAssign/{warehousecode?}")]
+        public ModelResult<Item_WarehouseAssignViewModel> GetItem_WarehouseAssign(string warehouseCode = "")
+        {
+            List<Item_WarehouseAssignViewModel> list;
+
+            var CheckListModel = new Item_WarehouseAssignSearchModel
+            {
+                WarehouseCode = warehouseCode
+            };
+
+            var result = _issueTransactionManager.GetItem_WarehouseAssign(CheckListModel, out list);
+            var res = new ModelResult<Item_WarehouseAssignViewModel>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.ListData = list;
+            }
+
+            return res;
+        }
+
+        [HttpGetAttribute]
+        [RouteAttribute("GetCustomer_Active")]
+        public ModelResult<Customer_ActiveViewModel> GetCustomer_Active()
+        {
+            List<Customer_ActiveViewModel> list;
+
+            var result = _issueTransactionManager.GetCustomer_Active(out list);
+            var res = new ModelResult<Customer_ActiveViewModel>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.ListData = list;
+            }
+
+            return res;
+        }
+
+        [HttpGetAttribute]
+        [RouteAttribute("CheckCustomer/{customercode?}")]
+        public ModelResult<CustomerViewModel> CheckCustomer(string customerCode = "")
+        {
+            List<CustomerViewModel> list;
+
+            var CheckListModel = new CustomerSearchModel
+            {
+                CustomerCode = customerCode
+            };
+
+            var result = _issueTransactionManager.CheckCustomer(CheckListModel, out list);
+            var res = new ModelResult<CustomerViewModel>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.ListData = list;
+            }
+
+            return res;
+        }
+
+        [HttpGetAttribute]
+        [RouteAttribute("GetBusinessPartnerCode/{code?}")]
+        public ModelResult<BusinessPartnerCodeViewModel> GetBusinessPartnerCode(string code = "")
+        {
+            List<BusinessPartnerCodeViewModel> list;
+
+            var CheckListModel = new BusinessPartnerCodeSearchModel
+            {
+                Code = code
+            };
+
+            var result = _issueTransactionManager.GetBusinessPartnerCode(CheckListModel, out list);
+            var res = new ModelResult<BusinessPartnerCodeViewModel>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.ListData = list;
+            }
+
+            return res;
+        }
+
+        [HttpGetAttribute]
+        [RouteAttribute("GetBusinessPartnerCode_CustomerType/{code?}")]
+        public ModelResult<BusinessPartnerCode_CustomerTypeViewModel> GetBusinessPartnerCode_CustomerType(string code = "")
+        {
+            List<BusinessPartnerCode_CustomerTypeViewModel> list;
+
+            var CheckListModel = new BusinessPartnerCode_CustomerTypeSearchModel
+            {
+                Code = code
+            };
+
+            var result = _issueTransactionManager.GetBusinessPartnerCode_CustomerType(CheckListModel, out list);
+            var res = new ModelResult<BusinessPartnerCode_CustomerTypeViewModel>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.ListData = list;
+            }
+
+            return res;
+        }
+
+        [HttpPost]
+        [Route("GetItem_WH_Location_PONo")]
+        public ModelResult<Item_WH_Location_PONoViewModel> GetItem_WH_Location_PONo(Item_WH_Location_PONoSearchModel model)
+        {
+            List<Item_WH_Location_PONoViewModel> list;
+
+            var result = _issueTransactionManager.GetItem_WH_Location_PONo(model, out list);
+            var res = new ModelResult<Item_WH_Location_PONoViewModel>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.ListData = list;
+            }
+
+            return res;
+        }
+
+        [HttpPost]
+        [Route("GetLotNo")]
+        public ModelResult<LotNoViewModel> GetLotNo(LotNoSearchModel model)
+        {
+            List<LotNoViewModel> list;
+
+            var result = _issueTransactionManager.GetLotNo(model, out list);
+            var res = new ModelResult<LotNoViewModel>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.ListData = list;
+            }
+
+            return res;
+        }
+
+        [HttpGetAttribute]
+        [RouteAttribute("GetOperationIssue/{warehousecode?}")]
+        public ModelResult<OperationIssueViewModel> GetOperationIssue(string warehouseCode = "")
+        {
+            List<OperationIssueViewModel> list;
+
+            var CheckListModel = new OperationIssueSearchModel
+            {
+                WarehouseCode = warehouseCode
+            };
+
+            var result = _issueTransactionManager.GetOperationIssue(CheckListModel, out list);
+            var res = new ModelResult<OperationIssueViewModel>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.ListData = list;
+            }
+
+            return res;
+        }
+
+        [HttpGetAttribute]
+        [RouteAttribute("GetPONo_Outsource")]
+        public ModelResult<PONo_OutsourceViewModel> GetPONo_Outsource()
+        {
+            List<PONo_OutsourceViewModel> list;
+
+            var result = _issueTransactionManager.GetPONo_Outsource(out list);
+            var res = new ModelResult<PONo_OutsourceViewModel>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.ListData = list;
+            }
+
+            return res;
+        }
+
+        [HttpGetAttribute]
+        [RouteAttribute("GetItem_TransactionNo/{transaction?}")]
+        public ModelResult<Item_TransactionNoViewModel> GetItem_TransactionNo(string transaction = "")
+        {
+            List<Item_TransactionNoViewModel> list;
+
+            var CheckListModel = new Item_TransactionNoSearchModel
+            {
+                Transaction = transaction
+            };
+
+            var result = _issueTransactionManager.GetItem_TransactionNo(CheckListModel, out list);
+            var res = new ModelResult<Item_TransactionNoViewModel>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.ListData = list;
+            }
+
+            return res;
+        }
+
+        [HttpGetAttribute]
+        [RouteAttribute("GetItemComponentFromBOM/{InstructionNo?}/{ProductionItemCode?}/{ItemCode?}")]
+        public ModelResult<GetItemComponentFromBOMModel> GetItemComponentFromBOM(string InstructionNo = "", string ProductionItemCode = "", string ItemCode = "")
+        {
+            List<GetItemComponentFromBOMModel> list;
+
+            var CheckListModel = new GetItemComponentFromBOMModel
+            {
+                InstructionNo = InstructionNo,
+                ProductionItemCode = ProductionItemCode,
+                ItemCode = ItemCode
+            };
+
+            var result = _issueTransactionManager.GetItemComponentFromBOM(CheckListModel, out list);
+            var res = new ModelResult<GetItemComponentFromBOMModel>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.ListData = list;
+            }
+
+            return res;
+        }
+
+        [HttpGetAttribute]
+        [RouteAttribute("GetNeedQtyComponentFromBOM/{InstructionNo?}/{ProductionItemCode?}/{ItemCode?}/")]
+        public ModelResult<GetItemComponentFromBOMModel> GetNeedQtyComponentFrom(string InstructionNo = "", string ProductionItemCode = "", string ItemCode = "")
+        {
+            List<GetItemComponentFromBOMModel> list;
+
+            var CheckListModel = new GetItemComponentFromBOMModel
+            {
+                InstructionNo = InstructionNo,
+                ProductionItemCode = ProductionItemCode,
+                ItemCode = ItemCode
+            };
+
+            var result = _issueTransactionManager.GetNeedQtyComponentFromBOM(CheckListModel, out list);
+            var res = new ModelResult<GetItemComponentFromBOMModel>();
+            res.ReturnCode = result;
+            if (result == 0)
+            {
+                res.ListData = list;
+            }
+
+            return res;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Web.Http;
+using System.Web.Mvc;
+using System.Web.Routing;
+using LANBENEX.Framework.Components.Helpers;
+
+namespace API
+{
+    public class Global : System.Web.HttpApplication
+    {
+        private void Application_Start(object sender, EventArgs e)
+        {
+            try
+            {
+                AreaRegistration.RegisterAllAreas();
+
+                GlobalConfiguration.Configure(WebApiConfig.Register);
+
+                RouteConfig.RegisterRoutes(RouteTable.Routes);
+            }
+            catch(Exception ex)
+            {
+                string str = string.Empty;
+                LogHelper.CreateErrorMessage(ex, "Global", "Application_Start", ref str);
+                LogHelper.GetStringError(ex, "Global", "Application_Start", str);
+            }
+        }
+    }
+}
