@@ -1,5 +1,4 @@
 using System.Web.Http;
-using Unity.AspNet.WebApi;
 
 [assembly: WebActivatorEx.PreApplicationStartMethod(typeof(API.UnityWebApiActivator), nameof(API.UnityWebApiActivator.Start))]
 [assembly: WebActivatorEx.ApplicationShutdownMethodAttribute(typeof(API.UnityWebApiActivator), nameof(API.UnityWebApiActivator.Shutdown))]
@@ -14,7 +13,7 @@ namespace API
         {
             var container = UnityConfig.Container;
 
-            var resolver = new UnityDependencyResolver(container);
+            var resolver = new UnityResolver(container);
 
             // Create and assign the dependency resolver for Web API to use.
             GlobalConfiguration.Configuration.DependencyResolver = resolver;

@@ -1,0 +1,295 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using IFMS.Handy.Dto;
+
+namespace IFMS.Handy.BL
+{
+    public class CommonBl : BaseBl, ICommonBl
+    {
+        private const string LoginSql = @"SELECT UserCode, UserName, EmployeeCode FROM MCS_User
+            WHERE UserCode = @UserCode AND Password = @Password AND IsActive = 1";
+
+        public int GetLoginOnline(LoginOnlineSearchModel model, out LoginOnlineViewModel data)
+        {
+            List<LoginOnlineViewModel> list;
+            var result = Query(LoginSql, model, out list);
+            data = list.FirstOrDefault();
+            return result;
+        }
+
+        public int GetScreen(LoginOnlineSearchModel model, out List<ScreenDTO> list)
+        {
+            return Query(@"SELECT s.ScreenCode, s.ScreenName FROM MCS_Screen s
+                JOIN MCS_UserScreen us ON us.ScreenCode = s.ScreenCode WHERE us.UserCode = @UserCode ORDER BY s.ScreenCode", model, out list);
+        }
+
+        public int GetLogin(LoginSearchModel model, out LoginViewModel data)
+        {
+            List<LoginViewModel> list;
+            var result = Query(LoginSql, model, out list);
+            data = list.FirstOrDefault();
+            return result;
+        }
+
+        public int GetEmployee(EmployeeSearchModel model, out List<EmployeeViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetItem(ItemSearchModel model, out List<ItemViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetUnits(UnitsSearchModel model, out List<UnitsViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetSONo(SONoSearchModel model, out List<SONoViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetWarehouse(WarehouseSearchModel model, out List<WarehouseViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetLocation(LocationSearchModel model, out List<LocationViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int CheckLocationOnline(CheckLocationOnlineSearchModel model, out List<CheckLocationOnlineViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetOperation(OperationSearchModel model, out List<OperationViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetOperationByPONo(OperationByPONoSearchModel model, out List<OperationByPONoViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetStockData(StockDataSearchModel model, out List<StockDataViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetItemStock(ItemStockSearchModel model, out List<ItemStockViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetItemStockTotal(ItemStockTotalSearchModel model, out List<ItemStockTotalViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetStatus(out List<StatusViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetTransSalesOrderNoList(TransSalesOrderNoListSearchModel model, out List<TransSalesOrderNoListViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetTransPurchaseOrderNoList(TransPurchaseOrderNoListSearchModel model, out List<TransPurchaseOrderNoListViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetDocumentNumberBySOI_SI(DocumentNumberBySOI_SISearchModel model, out List<DocumentNumberBySOI_SIViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetItemByTransSOI_SI(ItemByTransSOI_SISearchModel model, out List<ItemByTransSOI_SIViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetTransactionDetailByID(TransactionDetailByIDSearchModel model, out List<TransactionDetailByIDViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetPOList(out List<POListViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetPOByNo(POByNoSearchModel model, out List<POByNoViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetPODetailByNo(PODetailByNoSearchModel model, out List<PODetailByNoViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetItemList4OutsourceIssue(ItemList4OutsourceIssueSearchModel model, out List<ItemList4OutsourceIssueViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetSOList(out List<SOListViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetItemCodeBySONo(ItemCodeBySONoSearchModel model, out List<ItemCodeBySONoViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetSONoItemCodeUnit(SONo_ItemCode_UnitSearchModel model, out List<SONo_ItemCode_UnitViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetCustomerCodeBySONo(CustomerCodeBySONoSearchModel model, out List<CustomerCodeBySONoViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetCustomerCodeByPONo(CustomerCodeByPONoSearchModel model, out List<CustomerCodeByPONoViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetCompanyCodeByTransactionNo(Item_TransactionNoSearchModel model, out List<Item_TransactionNoSearchModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetPickingIssueBySONo(PickingIssueBySONoSearchModel model, out List<PickingIssueBySONoViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetSODetailByNo(SODetailByNoSearchModel model, out List<SODetailByNoViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetWarehouse_Active(Warehouse_ActiveSearchModel model, out List<Warehouse_ActiveViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetPOStatus(POStatusSearchModel model, out List<POStatusViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetSupplierFollowPONo(SupplierFollowPONoSearchModel model, out List<SupplierFollowPONoViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetItem_AssignWarehouse_Location_PO(Item_AssignWarehouse_Location_POSearchModel model, out List<Item_AssignWarehouse_Location_POViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetOperationRouting(OperationRoutingSearchModel model, out List<OperationRoutingViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetItemCodeByCountSheet(ItemCodeByCountSheetSearchModel model, out List<ItemCodeByCountSheetViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int CheckDataExist_CountSheet(DataExist_CountSheetSearchModel model, out List<DataExist_CountSheetViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int CheckLocationManager(LocationManagerSearchModel model, out List<LocationManagerViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetLotNumber(LotNumberSearchModel model, out List<LotNumberViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetItem_PONoOutsource(Item_PONoOutsourceSearchModel model, out List<Item_PONoOutsourceViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetPONo_Outsource(PONo_OutsourceSearchModel model, out List<PONo_OutsourceViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int CheckLotNo(CheckLotNoSearchModel model, out List<CheckLotNoViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int CheckItemLot(ItemLotSearchModel model, out List<ItemLotViewModel> list, out bool flag)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int InsertBarCodeData(BarCodeDataModel model)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int UpdateCountSheetHeader(CountSheetModel model)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int UpdateCountSheetDetail(CountSheetDetailModel model)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetCountSheetNo(GetCountSheetNoSearchModel model, out List<GetCountSheetNoViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetCountSheetNoExist(GetCountSheetNoSearchModel model, out List<GetCountSheetNoViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetInstructionNo(CheckInstructionNoModel model, out List<CheckInstructionNoModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetItemCodeInstructionNo(GetItemCodeInstructionNoModel model, out List<GetItemCodeInstructionNoModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetOperationCodeInstructionNo(GetOperationCodeInstructionNoModel model, out List<GetOperationCodeInstructionNoModel> list)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetOperationByInstructionItem(GetOperationCodeInstructionNoModel model, out List<GetOperationCodeInstructionNoModel> list)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

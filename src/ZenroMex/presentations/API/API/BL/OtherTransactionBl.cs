@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using IFMS.Handy.Dto;
+
+namespace IFMS.Handy.BL
+{
+    public class OtherTransactionBl : BaseBl, IOtherTransactionBl
+    {
+        public int GetWarehouseActive(out List<WarehouseActiveViewModel> list)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,1 @@
+<%@ Application Inherits="API.Global" Language="C#" %>
