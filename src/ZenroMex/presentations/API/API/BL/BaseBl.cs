@@ -48,54 +48,94 @@ namespace IFMS.Handy.BL
             }
         }
 
+        protected const string EmployeeSql = @"SELECT * FROM MCS_Employees
+            WHERE (IFNULL(@EmployeeCode, '') = '' OR EmployeeCode = @EmployeeCode) ORDER BY EmployeeCode";
+
+        protected const string WarehouseSql = @"SELECT * FROM MCS_Warehouse
+            WHERE IsActive = 1 AND (IFNULL(@WarehouseCode, '') = '' OR WarehouseCode = @WarehouseCode) ORDER BY WarehouseCode";
+
+        protected const string LocationManagerSql = @"SELECT WarehouseCode, IsLocationManager FROM MCS_Warehouse
+            WHERE (IFNULL(@Warehouse, '') = '' OR WarehouseCode = @Warehouse) ORDER BY WarehouseCode";
+
+        protected const string ItemLotSql = @"SELECT ItemCode, IsLotControl, IsMaxNoRunning FROM Item
+            WHERE (IFNULL(@ItemCode, '') = '' OR ItemCode = @ItemCode) ORDER BY ItemCode";
+
+        protected const string LotNoSql = @"SELECT LotNo, Qty, WarehouseCode, LocationCode, ItemCode FROM Stock
+            WHERE Qty > 0 AND (IFNULL(@ItemCode, '') = '' OR ItemCode = @ItemCode)
+            AND (IFNULL(@WarehouseCode, '') = '' OR WarehouseCode = @WarehouseCode)
+            AND (IFNULL(@LocationCode, '') = '' OR LocationCode = @LocationCode) ORDER BY ItemCode, WarehouseCode, LocationCode, LotNo";
+
+        protected const string CustomerSql = @"SELECT * FROM BusinessPartner
+            WHERE IsActive = 1 AND IsCustomer = 1 AND (IFNULL(@Code, '') = '' OR BusinessPartnerCode = @Code) ORDER BY BusinessPartnerCode";
+
+        /// <summary>Item_AssignWarehouse joined with Item; an empty filter means any, a PO keeps only the items on its lines.</summary>
+        protected int GetItemAssign<T>(string warehouseCode, string locationCode, string itemCode, string poNo, out List<T> list, [CallerMemberName] string methodName = "")
+        {
+            return Query(@"SELECT a.ItemCode, i.ItemName, i.UnitCode, a.WarehouseCode, a.LocationCode
+                FROM Item_AssignWarehouse a JOIN Item i ON i.ItemCode = a.ItemCode
+                WHERE (IFNULL(@WarehouseCode, '') = '' OR a.WarehouseCode = @WarehouseCode)
+                AND (IFNULL(@LocationCode, '') = '' OR a.LocationCode = @LocationCode)
+                AND (IFNULL(@ItemCode, '') = '' OR a.ItemCode = @ItemCode)
+                AND (IFNULL(@PONo, '') = '' OR a.ItemCode IN (SELECT ItemCode FROM PurchaseOrderDetail WHERE PONo = @PONo))
+                ORDER BY a.WarehouseCode, a.LocationCode, a.ItemCode",
+                new { WarehouseCode = warehouseCode, LocationCode = locationCode, ItemCode = itemCode, PONo = poNo }, out list, methodName);
+        }
+
         public int CheckLocationManager(LocationManagerSearchModel model, out List<LocationManagerViewModel> list, out bool flag)
         {
-            throw new NotImplementedException();
+            var result = Query(LocationManagerSql, model, out list);
+            flag = list.Any(r => r.IsLocationManager);
+            return result;
         }
 
         public int GetLocationLevelMax(LocationLevelMaxSearchModel model, out List<LocationLevelMaxViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT WarehouseCode, LocationLevelMax FROM MCS_Warehouse
+                WHERE (IFNULL(@Warehouse, '') = '' OR WarehouseCode = @Warehouse) ORDER BY WarehouseCode", model, out list);
         }
 
         public int GetLotNo(LotNoSearchModel model, out List<LotNoViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(LotNoSql, model, out list);
         }
 
         public int GetOperationIssue(OperationIssueSearchModel model, out List<OperationIssueViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT * FROM Operation WHERE IsIssue = 1
+                AND (IFNULL(@WarehouseCode, '') = '' OR WarehouseCode = @WarehouseCode) ORDER BY OperationCode", model, out list);
         }
 
         public int GetItem_AssignWarehouse(Item_AssignWarehouseSearchModel model, out List<Item_AssignWarehouseViewModel> list)
         {
-            throw new NotImplementedException();
+            return GetItemAssign(model.WarehouseCode, null, model.ItemCode, null, out list);
         }
 
         public int CheckLotNo(CheckLotNoSearchModel model, out List<CheckLotNoViewModel> list, out bool flag)
         {
-            throw new NotImplementedException();
+            var result = Query(ItemLotSql, model, out list);
+            flag = list.Any(r => r.IsMaxNoRunning);
+            return result;
         }
 
         public int GetItem_AssignWarehouse_Location(Item_AssignWarehouse_LocationSearchModel model, out List<Item_AssignWarehouse_LocationViewModel> list)
         {
-            throw new NotImplementedException();
+            return GetItemAssign(model.WarehouseCode, model.LocationCode, null, null, out list);
         }
 
         public int GetItem_WarehouseAssign(Item_WarehouseAssignSearchModel model, out List<Item_WarehouseAssignViewModel> list)
         {
-            throw new NotImplementedException();
+            return GetItemAssign(model.WarehouseCode, null, null, null, out list);
         }
 
         public int GetBusinessPartnerCode(BusinessPartnerCodeSearchModel model, out List<BusinessPartnerCodeViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT * FROM BusinessPartner
+                WHERE IsActive = 1 AND (IFNULL(@Code, '') = '' OR BusinessPartnerCode = @Code) ORDER BY BusinessPartnerCode", model, out list);
         }
 
         public int GetWarehouseActive(WarehouseActiveSearchModel model, out List<WarehouseActiveViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(WarehouseSql, model, out list);
         }
 
         public int GetItem_FollowPO(Item_FollowPOSearchModel model, out List<Item_FollowPOViewModel> list)
@@ -110,17 +150,17 @@ namespace IFMS.Handy.BL
 
         public int GetCustomer_Active(out List<Customer_ActiveViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(CustomerSql, new BusinessPartnerCodeSearchModel(), out list);
         }
 
         public int CheckCustomer(CustomerSearchModel model, out List<CustomerViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(CustomerSql, new { Code = model.CustomerCode }, out list);
         }
 
         public int GetBusinessPartnerCode_CustomerType(BusinessPartnerCode_CustomerTypeSearchModel model, out List<BusinessPartnerCode_CustomerTypeViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(CustomerSql, model, out list);
         }
 
         public int GetItem_WH_Location_PONo(Item_WH_Location_PONoSearchModel model, out List<Item_WH_Location_PONoViewModel> list)

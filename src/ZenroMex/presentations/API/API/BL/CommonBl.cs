@@ -34,17 +34,18 @@ namespace IFMS.Handy.BL
 
         public int GetEmployee(EmployeeSearchModel model, out List<EmployeeViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(EmployeeSql, model, out list);
         }
 
         public int GetItem(ItemSearchModel model, out List<ItemViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query("SELECT * FROM Item WHERE (IFNULL(@ItemCode, '') = '' OR ItemCode = @ItemCode) ORDER BY ItemCode", model, out list);
         }
 
         public int GetUnits(UnitsSearchModel model, out List<UnitsViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT UnitCode, UnitName FROM MCS_Unit
+                WHERE IFNULL(@ItemCode, '') = '' OR UnitCode IN (SELECT UnitCode FROM Item WHERE ItemCode = @ItemCode) ORDER BY UnitCode", model, out list);
         }
 
         public int GetSONo(SONoSearchModel model, out List<SONoViewModel> list)
@@ -54,22 +55,26 @@ namespace IFMS.Handy.BL
 
         public int GetWarehouse(WarehouseSearchModel model, out List<WarehouseViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT * FROM MCS_Warehouse
+                WHERE (IFNULL(@WarehouseCode, '') = '' OR WarehouseCode = @WarehouseCode) ORDER BY WarehouseCode", model, out list);
         }
 
         public int GetLocation(LocationSearchModel model, out List<LocationViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT * FROM MCS_Location WHERE (IFNULL(@WarehouseCode, '') = '' OR WarehouseCode = @WarehouseCode)
+                AND (IFNULL(@LocationCode, '') = '' OR LocationCode = @LocationCode) ORDER BY WarehouseCode, LocationCode", model, out list);
         }
 
         public int CheckLocationOnline(CheckLocationOnlineSearchModel model, out List<CheckLocationOnlineViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT * FROM MCS_Location
+                WHERE IsActive = 1 AND (IFNULL(@Code, '') = '' OR LocationCode = @Code) ORDER BY WarehouseCode, LocationCode", model, out list);
         }
 
         public int GetOperation(OperationSearchModel model, out List<OperationViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT * FROM Operation WHERE (IFNULL(@WarehouseCode, '') = '' OR WarehouseCode = @WarehouseCode)
+                AND (IFNULL(@OperationCode, '') = '' OR OperationCode = @OperationCode) ORDER BY OperationCode", model, out list);
         }
 
         public int GetOperationByPONo(OperationByPONoSearchModel model, out List<OperationByPONoViewModel> list)
@@ -94,7 +99,7 @@ namespace IFMS.Handy.BL
 
         public int GetStatus(out List<StatusViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query("SELECT * FROM MCS_Status ORDER BY StatusCode", null, out list);
         }
 
         public int GetTransSalesOrderNoList(TransSalesOrderNoListSearchModel model, out List<TransSalesOrderNoListViewModel> list)
@@ -184,7 +189,10 @@ namespace IFMS.Handy.BL
 
         public int GetWarehouse_Active(Warehouse_ActiveSearchModel model, out List<Warehouse_ActiveViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT * FROM MCS_Warehouse WHERE IsActive = 1
+                AND (IFNULL(@WarehouseCode, '') = '' OR WarehouseCode = @WarehouseCode)
+                AND WarehouseCode IN (SELECT WarehouseCode FROM MCS_UserWarehouse WHERE IFNULL(@UserCode, '') = '' OR UserCode = @UserCode)
+                ORDER BY WarehouseCode", model, out list);
         }
 
         public int GetPOStatus(POStatusSearchModel model, out List<POStatusViewModel> list)
@@ -199,12 +207,14 @@ namespace IFMS.Handy.BL
 
         public int GetItem_AssignWarehouse_Location_PO(Item_AssignWarehouse_Location_POSearchModel model, out List<Item_AssignWarehouse_Location_POViewModel> list)
         {
-            throw new NotImplementedException();
+            return GetItemAssign(model.WarehouseCode, model.LocationCode, null, model.PONo, out list);
         }
 
         public int GetOperationRouting(OperationRoutingSearchModel model, out List<OperationRoutingViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT r.ItemCode, r.OperationCode, o.OperationName, r.Seq FROM OperationRouting r
+                JOIN Operation o ON o.OperationCode = r.OperationCode WHERE (IFNULL(@ItemCode, '') = '' OR r.ItemCode = @ItemCode)
+                AND (IFNULL(@OperationCode, '') = '' OR r.OperationCode = @OperationCode) ORDER BY r.ItemCode, r.Seq", model, out list);
         }
 
         public int GetItemCodeByCountSheet(ItemCodeByCountSheetSearchModel model, out List<ItemCodeByCountSheetViewModel> list)
@@ -219,12 +229,14 @@ namespace IFMS.Handy.BL
 
         public int CheckLocationManager(LocationManagerSearchModel model, out List<LocationManagerViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(LocationManagerSql, model, out list);
         }
 
         public int GetLotNumber(LotNumberSearchModel model, out List<LotNumberViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT DISTINCT LotNo FROM InventoryTransaction WHERE IFNULL(LotNo, '') <> ''
+                AND (IFNULL(@ItemCode, '') = '' OR ItemCode = @ItemCode) AND (IFNULL(@WarehouseCode, '') = '' OR WarehouseCode = @WarehouseCode)
+                AND (IFNULL(@LocationCode, '') = '' OR LocationCode = @LocationCode) ORDER BY LotNo", model, out list);
         }
 
         public int GetItem_PONoOutsource(Item_PONoOutsourceSearchModel model, out List<Item_PONoOutsourceViewModel> list)
@@ -239,12 +251,14 @@ namespace IFMS.Handy.BL
 
         public int CheckLotNo(CheckLotNoSearchModel model, out List<CheckLotNoViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(ItemLotSql, model, out list);
         }
 
         public int CheckItemLot(ItemLotSearchModel model, out List<ItemLotViewModel> list, out bool flag)
         {
-            throw new NotImplementedException();
+            var result = Query(ItemLotSql, model, out list);
+            flag = list.Any(r => r.IsLotControl);
+            return result;
         }
 
         public int InsertBarCodeData(BarCodeDataModel model)

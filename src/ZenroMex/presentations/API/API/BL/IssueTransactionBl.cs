@@ -8,7 +8,7 @@ namespace IFMS.Handy.BL
     {
         public int GetEmployee_Code(Employee_CodeSearchModel model, out List<Employee_CodeViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(EmployeeSql, model, out list);
         }
 
         public int GetPONo_Outsource(out List<PONo_OutsourceViewModel> list)

@@ -8,7 +8,7 @@ namespace IFMS.Handy.BL
     {
         public int GetWarehouseActive(out List<WarehouseActiveViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(WarehouseSql, new WarehouseSearchModel(), out list);
         }
     }
 }

@@ -33,7 +33,9 @@ namespace IFMS.Handy.BL
 
         public int CheckLotNo(LotNoSearchModel model, out List<LotNoViewModel> list, out bool flag)
         {
-            throw new NotImplementedException();
+            var result = Query(LotNoSql, model, out list);
+            flag = list.Count > 0;
+            return result;
         }
     }
 }
