@@ -68,6 +68,42 @@ namespace IFMS.Handy.BL
         protected const string CustomerSql = @"SELECT * FROM BusinessPartner
             WHERE IsActive = 1 AND IsCustomer = 1 AND (IFNULL(@Code, '') = '' OR BusinessPartnerCode = @Code) ORDER BY BusinessPartnerCode";
 
+        /// <summary>Quantity booked per document and item, signed by InOut as the Stock view is.</summary>
+        protected const string BookedSql = @"(SELECT t.DocumentNo, t.ItemCode, SUM(t.Qty * tt.`InOut`) AS Qty FROM InventoryTransaction t
+            JOIN TransactionType tt ON tt.TransactionType = t.TransactionType GROUP BY t.DocumentNo, t.ItemCode)";
+
+        protected const string POStatusSql = @"SELECT p.PONo, p.StatusCode, s.StatusName FROM PurchaseOrder p
+            LEFT JOIN MCS_Status s ON s.StatusCode = p.StatusCode WHERE (IFNULL(@PONo, '') = '' OR p.PONo = @PONo) ORDER BY p.PONo";
+
+        protected const string SupplierPOSql = @"SELECT * FROM PurchaseOrder WHERE StatusCode = 'O'
+            AND (IFNULL(@Supplier, '') = '' OR SupplierCode = @Supplier) ORDER BY PONo";
+
+        protected const string OutsourcePOSql = @"SELECT * FROM PurchaseOrder WHERE StatusCode = 'O' AND IsOutsource = 1
+            AND (IFNULL(@PONoCode, '') = '' OR PONo = @PONoCode) ORDER BY PONo";
+
+        protected const string OpenSOSql = "SELECT * FROM SalesOrder WHERE StatusCode = 'O' ORDER BY SONo";
+
+        protected const string SOLineSql = @"SELECT d.*, -IFNULL(b.Qty, 0) AS IssuedQty, d.Qty + IFNULL(b.Qty, 0) AS RemainQty
+            FROM SalesOrderDetail d JOIN SalesOrder s ON s.SONo = d.SONo
+            LEFT JOIN " + BookedSql + " b ON b.DocumentNo = d.SONo AND b.ItemCode = d.ItemCode WHERE ";
+
+        protected const string SOCustomerSql = @"SELECT DISTINCT b.* FROM SalesOrder s
+            JOIN BusinessPartner b ON b.BusinessPartnerCode = s.CustomerCode WHERE (IFNULL(@SONo, '') = '' OR s.SONo = @SONo)";
+
+        protected const string OpenSONoSql = @"SELECT * FROM SalesOrder WHERE StatusCode = 'O' AND SONo IN (SELECT SONo FROM SalesOrderDetail
+            WHERE (IFNULL(@WarehouseCode, '') = '' OR WarehouseCode = @WarehouseCode)
+            AND (IFNULL(@LocationCode, '') = '' OR LocationCode = @LocationCode)) ORDER BY SONo";
+
+        /// <summary>The lines of outsource POs with what was issued against them.</summary>
+        protected int GetOutsourceLines<T>(Item_PONoOutsourceSearchModel model, out List<T> list, [CallerMemberName] string methodName = "")
+        {
+            return Query(@"SELECT d.*, i.ItemName, -IFNULL(b.Qty, 0) AS IssuedQty FROM PurchaseOrderDetail d
+                JOIN PurchaseOrder p ON p.PONo = d.PONo AND p.IsOutsource = 1 JOIN Item i ON i.ItemCode = d.ItemCode
+                LEFT JOIN " + BookedSql + @" b ON b.DocumentNo = d.PONo AND b.ItemCode = d.ItemCode
+                WHERE (IFNULL(@PONoCode, '') = '' OR d.PONo = @PONoCode) AND (IFNULL(@ItemCode, '') = '' OR d.ItemCode = @ItemCode)
+                ORDER BY d.PONo, d.ItemCode", model, out list, methodName);
+        }
+
         /// <summary>Item_AssignWarehouse joined with Item; an empty filter means any, a PO keeps only the items on its lines.</summary>
         protected int GetItemAssign<T>(string warehouseCode, string locationCode, string itemCode, string poNo, out List<T> list, [CallerMemberName] string methodName = "")
         {
@@ -140,7 +176,9 @@ namespace IFMS.Handy.BL
 
         public int GetItem_FollowPO(Item_FollowPOSearchModel model, out List<Item_FollowPOViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT d.*, i.ItemName FROM PurchaseOrderDetail d JOIN Item i ON i.ItemCode = d.ItemCode
+                WHERE (IFNULL(@PONoCode, '') = '' OR d.PONo = @PONoCode) AND (IFNULL(@ItemCode, '') = '' OR d.ItemCode = @ItemCode)
+                ORDER BY d.PONo, d.ItemCode", model, out list);
         }
 
         public int GetItem_TransactionNo(Item_TransactionNoSearchModel model, out List<Item_TransactionNoViewModel> list)
@@ -165,7 +203,11 @@ namespace IFMS.Handy.BL
 
         public int GetItem_WH_Location_PONo(Item_WH_Location_PONoSearchModel model, out List<Item_WH_Location_PONoViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT d.*, IFNULL((SELECT SUM(s.Qty) FROM Stock s WHERE s.ItemCode = d.ItemCode
+                AND (IFNULL(@WarehouseCode, '') = '' OR s.WarehouseCode = @WarehouseCode)
+                AND (IFNULL(@LocationCode, '') = '' OR s.LocationCode = @LocationCode)), 0) AS StockQty
+                FROM PurchaseOrderDetail d WHERE (IFNULL(@PONo, '') = '' OR d.PONo = @PONo)
+                AND (IFNULL(@ItemCode, '') = '' OR d.ItemCode = @ItemCode) ORDER BY d.PONo, d.ItemCode", model, out list);
         }
     }
 }

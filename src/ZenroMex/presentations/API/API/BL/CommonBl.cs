@@ -50,7 +50,7 @@ namespace IFMS.Handy.BL
 
         public int GetSONo(SONoSearchModel model, out List<SONoViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(OpenSONoSql, model, out list);
         }
 
         public int GetWarehouse(WarehouseSearchModel model, out List<WarehouseViewModel> list)
@@ -79,7 +79,9 @@ namespace IFMS.Handy.BL
 
         public int GetOperationByPONo(OperationByPONoSearchModel model, out List<OperationByPONoViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT DISTINCT o.* FROM Operation o JOIN PurchaseOrderDetail d ON d.OperationCode = o.OperationCode
+                WHERE (IFNULL(@PONoCode, '') = '' OR d.PONo = @PONoCode)
+                AND (IFNULL(@OperationCode, '') = '' OR o.OperationCode = @OperationCode) ORDER BY o.OperationCode", model, out list);
         }
 
         public int GetStockData(StockDataSearchModel model, out List<StockDataViewModel> list)
@@ -129,47 +131,54 @@ namespace IFMS.Handy.BL
 
         public int GetPOList(out List<POListViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query("SELECT * FROM PurchaseOrder WHERE StatusCode = 'O' ORDER BY PONo", null, out list);
         }
 
         public int GetPOByNo(POByNoSearchModel model, out List<POByNoViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query("SELECT * FROM PurchaseOrder WHERE (IFNULL(@PONo, '') = '' OR PONo = @PONo) ORDER BY PONo", model, out list);
         }
 
         public int GetPODetailByNo(PODetailByNoSearchModel model, out List<PODetailByNoViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT d.*, IFNULL(b.Qty, 0) AS ReceivedQty, d.Qty - IFNULL(b.Qty, 0) AS RemainQty FROM PurchaseOrderDetail d
+                LEFT JOIN " + BookedSql + @" b ON b.DocumentNo = d.PONo AND b.ItemCode = d.ItemCode
+                WHERE (IFNULL(@PONo, '') = '' OR d.PONo = @PONo) ORDER BY d.PONo, d.ItemCode", model, out list);
         }
 
         public int GetItemList4OutsourceIssue(ItemList4OutsourceIssueSearchModel model, out List<ItemList4OutsourceIssueViewModel> list)
         {
-            throw new NotImplementedException();
+            return GetOutsourceLines(new Item_PONoOutsourceSearchModel { PONoCode = model.PONo }, out list);
         }
 
         public int GetSOList(out List<SOListViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(OpenSOSql, null, out list);
         }
 
         public int GetItemCodeBySONo(ItemCodeBySONoSearchModel model, out List<ItemCodeBySONoViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT d.*, i.ItemName FROM SalesOrderDetail d JOIN Item i ON i.ItemCode = d.ItemCode
+                WHERE (IFNULL(@SONoCode, '') = '' OR d.SONo = @SONoCode) AND (IFNULL(@ItemCode, '') = '' OR d.ItemCode = @ItemCode)
+                ORDER BY d.SONo, d.ItemCode", model, out list);
         }
 
         public int GetSONoItemCodeUnit(SONo_ItemCode_UnitSearchModel model, out List<SONo_ItemCode_UnitViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT * FROM SalesOrderDetail WHERE (IFNULL(@SONo, '') = '' OR SONo = @SONo)
+                AND (IFNULL(@ItemCode, '') = '' OR ItemCode = @ItemCode) AND (IFNULL(@UnitCode, '') = '' OR UnitCode = @UnitCode)
+                ORDER BY SONo, ItemCode", model, out list);
         }
 
         public int GetCustomerCodeBySONo(CustomerCodeBySONoSearchModel model, out List<CustomerCodeBySONoViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(SOCustomerSql, new { SONo = model.SONoCode }, out list);
         }
 
         public int GetCustomerCodeByPONo(CustomerCodeByPONoSearchModel model, out List<CustomerCodeByPONoViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT DISTINCT b.* FROM PurchaseOrder p JOIN BusinessPartner b ON b.BusinessPartnerCode = p.SupplierCode
+                WHERE (IFNULL(@PONoCode, '') = '' OR p.PONo = @PONoCode)", model, out list);
         }
 
         public int GetCompanyCodeByTransactionNo(Item_TransactionNoSearchModel model, out List<Item_TransactionNoSearchModel> list)
@@ -179,12 +188,18 @@ namespace IFMS.Handy.BL
 
         public int GetPickingIssueBySONo(PickingIssueBySONoSearchModel model, out List<PickingIssueBySONoViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT d.SONo, d.ItemCode, d.UnitCode, s.WarehouseCode, s.LocationCode, s.LotNo, s.Qty,
+                d.Qty + IFNULL(b.Qty, 0) AS RemainQty FROM SalesOrderDetail d
+                LEFT JOIN " + BookedSql + @" b ON b.DocumentNo = d.SONo AND b.ItemCode = d.ItemCode
+                JOIN Stock s ON s.ItemCode = d.ItemCode AND s.Qty > 0
+                WHERE d.Qty + IFNULL(b.Qty, 0) > 0 AND (IFNULL(@SONo, '') = '' OR d.SONo = @SONo)
+                AND (IFNULL(@WarehouseCode, '') = '' OR s.WarehouseCode = @WarehouseCode)
+                ORDER BY d.SONo, d.ItemCode, s.WarehouseCode, s.LocationCode, s.LotNo", model, out list);
         }
 
         public int GetSODetailByNo(SODetailByNoSearchModel model, out List<SODetailByNoViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(SOLineSql + "(IFNULL(@SONo, '') = '' OR d.SONo = @SONo) ORDER BY d.SONo, d.ItemCode", model, out list);
         }
 
         public int GetWarehouse_Active(Warehouse_ActiveSearchModel model, out List<Warehouse_ActiveViewModel> list)
@@ -197,12 +212,12 @@ namespace IFMS.Handy.BL
 
         public int GetPOStatus(POStatusSearchModel model, out List<POStatusViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(POStatusSql, model, out list);
         }
 
         public int GetSupplierFollowPONo(SupplierFollowPONoSearchModel model, out List<SupplierFollowPONoViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(SupplierPOSql, model, out list);
         }
 
         public int GetItem_AssignWarehouse_Location_PO(Item_AssignWarehouse_Location_POSearchModel model, out List<Item_AssignWarehouse_Location_POViewModel> list)
@@ -241,12 +256,12 @@ namespace IFMS.Handy.BL
 
         public int GetItem_PONoOutsource(Item_PONoOutsourceSearchModel model, out List<Item_PONoOutsourceViewModel> list)
         {
-            throw new NotImplementedException();
+            return GetOutsourceLines(model, out list);
         }
 
         public int GetPONo_Outsource(PONo_OutsourceSearchModel model, out List<PONo_OutsourceViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(OutsourcePOSql, model, out list);
         }
 
         public int CheckLotNo(CheckLotNoSearchModel model, out List<CheckLotNoViewModel> list)

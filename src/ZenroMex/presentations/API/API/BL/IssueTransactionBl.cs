@@ -13,7 +13,7 @@ namespace IFMS.Handy.BL
 
         public int GetPONo_Outsource(out List<PONo_OutsourceViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(OutsourcePOSql, new PONo_OutsourceSearchModel(), out list);
         }
 
         public int GetItemComponentFromBOM(GetItemComponentFromBOMModel model, out List<GetItemComponentFromBOMModel> list)

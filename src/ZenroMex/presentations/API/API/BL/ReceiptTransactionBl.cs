@@ -13,7 +13,7 @@ namespace IFMS.Handy.BL
 
         public int GetPONo_Status(PONo_StatusSearchModel model, out List<PONo_StatusViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(POStatusSql, model, out list);
         }
 
         public int GetSetting_LotNo_PurchaseReceipt(out List<Setting_LotNo_PurchaseReceiptViewModel> list)
@@ -36,7 +36,7 @@ namespace IFMS.Handy.BL
 
         public int GetSupplier_FollowPONo(Supplier_FollowPONoSearchModel model, out List<Supplier_FollowPONoViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(SupplierPOSql, model, out list);
         }
     }
 }

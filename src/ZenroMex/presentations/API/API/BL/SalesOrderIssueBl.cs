@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using IFMS.Handy.Dto;
 
 namespace IFMS.Handy.BL
@@ -8,27 +9,33 @@ namespace IFMS.Handy.BL
     {
         public int GetSONo(SONoSearchModel model, out List<SONoViewModel> list, out bool flag)
         {
-            throw new NotImplementedException();
+            var result = Query(OpenSONoSql, model, out list);
+            List<LocationManagerViewModel> warehouses;
+            var warehouseResult = Query(LocationManagerSql, new LocationManagerSearchModel { Warehouse = model.WarehouseCode }, out warehouses);
+            flag = warehouses.Any(w => w.IsLocationManager);
+            return result != (int)EMessage.Success ? result : warehouseResult;
         }
 
         public int GetSONo(out List<SONoViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(OpenSOSql, null, out list);
         }
 
         public int GetCustomer(CustomerSearchModel model, out List<CustomerViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(SOCustomerSql, model, out list);
         }
 
         public int GetItem_SO(Item_SOSearchModel model, out List<Item_SOViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(SOLineSql + "(IFNULL(@SONo, '') = '' OR d.SONo = @SONo) ORDER BY d.SONo, d.ItemCode", model, out list);
         }
 
         public int CheckItem_SO(Item_SOSearchModel model, out List<Item_SOViewModel> list, out bool flag)
         {
-            throw new NotImplementedException();
+            var result = Query(SOLineSql + "s.StatusCode = 'O' AND (IFNULL(@ItemCode, '') = '' OR d.ItemCode = @ItemCode) ORDER BY d.SONo", model, out list);
+            flag = list.Count > 0;
+            return result;
         }
 
         public int CheckLotNo(LotNoSearchModel model, out List<LotNoViewModel> list, out bool flag)
