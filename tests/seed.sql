@@ -8,7 +8,7 @@ INSERT INTO MCS_UserWarehouse VALUES ('U1', 'W1'), ('U1', 'W9');
 INSERT INTO MCS_Location VALUES ('W1', 'A-01', 'Rack A1', 1, 1), ('W1', 'A-02', 'Rack A2', 1, 1), ('W1', 'Z-99', 'Old', 1, 0);
 INSERT INTO MCS_Unit VALUES ('PCS', 'Pieces'), ('KG', 'Kilogram');
 INSERT INTO Item VALUES ('I1', 'Bolt', 'PCS', 1, 0, 1), ('I2', 'Steel', 'KG', 1, 1, 1), ('I3', 'Frame', 'PCS', 0, 0, 1),
-    ('I4', 'Paint', 'KG', 0, 0, 1);
+    ('I4', 'Paint', 'KG', 0, 0, 1), ('I5', 'Glue', 'KG', 1, 0, 1);
 INSERT INTO BusinessPartner VALUES ('S1', 'Supplier One', 0, 1, 1), ('S2', 'Subcontractor', 0, 1, 1),
     ('C1', 'Customer One', 1, 0, 1), ('C2', 'Old Customer', 1, 0, 0);
 INSERT INTO Operation VALUES ('OP-CUT', 'Cutting', 'W1', 1), ('OP-WELD', 'Welding', 'W1', 0), ('OP-PACK', 'Packing', 'W2', 1);
@@ -23,5 +23,6 @@ INSERT INTO SalesOrderDetail VALUES ('SO1', 'I3', 'PCS', 5, 'W2', 'B-01'), ('SO2
     ('SO3', 'I4', 'KG', 2, 'W2', '');
 INSERT INTO BOM VALUES ('I3', 'I1', 4), ('I3', 'I2', 1.5);
 INSERT INTO Instruction VALUES ('PI1', 'I3', 10, 'O'), ('PI2', 'I3', 1, 'C');
-INSERT INTO CountSheet VALUES ('CS1', 'W1', '2026-12-09', 'O', 'U1'), ('CS2', 'W1', '2026-12-01', 'C', 'U1');
-INSERT INTO CountSheetDetail VALUES ('CS1', 'I1', 'A-01', 'L1', 5, 0, 'U1');
+INSERT INTO CountSheet VALUES ('CS1', 'W1', '2026-12-09', 'O', 'U1'), ('CS2', 'W1', '2026-12-01', 'C', 'U1'),
+    ('CS3', 'W2', '2026-12-09', 'O', 'U1');
+INSERT INTO CountSheetDetail VALUES ('CS1', 'I1', 'A-01', 'L1', 5, 0, 'U1'), ('CS3', 'I1', '', 'L7', 9, 0, 'U1');

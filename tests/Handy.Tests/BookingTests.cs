@@ -21,9 +21,10 @@ namespace Handy.Tests
         public void SubmitData_UnknownItemIsRefusedByRowAndBooksNothing()
         {
             var no = NewNo("T");
-            var result = Book(Row(no, "OR", "W1", "A-01", "I1", "L1", 5), Row(no, "OR", "W1", "A-01", "NOPE", "L1", 1));
+            var result = Book(Row(no, "OR", "W1", "A-01", "I1", "L1", 5), Row(no, "OR", "W1", "A-01", "NOPE", "L1", 1), Row(no, "XX", "W1", "A-01", "I1", "L1", 1));
             Assert.Equal(1, (int)result["ReturnCode"]);
             Assert.StartsWith("row 2:", (string)result["ReturnCodeMsg"][0]);
+            Assert.StartsWith("row 3:", (string)result["ReturnCodeMsg"][1]);
             Assert.Empty(Rows(Get("IssueTransaction/GetItem_TransactionNo/" + no)));
         }
     }

@@ -39,7 +39,7 @@ namespace Handy.Tests
             Assert.DoesNotContain(used, lots);
             Assert.DoesNotContain(used, Column(Post("OtherTransaction/GetLotNo", new { ItemCode = "I2" }), "LotNo"));
             Assert.Contains(used, Column(Post("common/GetLotNumber", new { ItemCode = "I2", WarehouseCode = "W1" }), "LotNo"));
-            Assert.False((bool)Get("SalesOrderIssue/CheckLotNo/I4")["Data"]);
+            Assert.False((bool)Get("SalesOrderIssue/CheckLotNo/I5")["Data"]);
             Assert.True((bool)Get("SalesOrderIssue/CheckLotNo/I2")["Data"]);
         }
     }

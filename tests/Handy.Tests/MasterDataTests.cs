@@ -75,7 +75,7 @@ namespace Handy.Tests
         }
 
         [Theory]
-        [InlineData("common/GetItem", "ItemCode", "I3", 4)]
+        [InlineData("common/GetItem", "ItemCode", "I3", 5)]
         [InlineData("common/GetBusinessPartnerCode", "BusinessPartnerCode", "S2", 3)]
         [InlineData("common/GetWarehouse", "WarehouseCode", "W2", 3)]
         public void Search_EmptyListsAll_CodeMatchesExactly_UnknownGivesNothing(string path, string key, string code, int all)

@@ -1,6 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using IFMS.Handy.Dto;
 
 namespace IFMS.Handy.BL
@@ -9,6 +9,19 @@ namespace IFMS.Handy.BL
     {
         private const string LoginSql = @"SELECT UserCode, UserName, EmployeeCode FROM MCS_User
             WHERE UserCode = @UserCode AND Password = @Password AND IsActive = 1";
+
+        /// <summary>The routing of an instruction's production item, or of the item asked for.</summary>
+        private const string InstructionRoutingSql = @"SELECT n.InstructionNo, r.ItemCode, r.OperationCode, o.OperationName, r.Seq
+            FROM Instruction n JOIN OperationRouting r ON r.ItemCode = IF(IFNULL(@ItemCode, '') = '', n.ProductionItemCode, @ItemCode)
+            JOIN Operation o ON o.OperationCode = r.OperationCode WHERE (IFNULL(@InstructionNo, '') = '' OR n.InstructionNo = @InstructionNo)
+            AND (IFNULL(@OperationCode, '') = '' OR r.OperationCode = @OperationCode) ORDER BY n.InstructionNo, r.Seq";
+
+        /// <summary>Document and transaction numbers booked with the given transaction types.</summary>
+        private int GetDocumentTransactions<T>(string types, TransSalesOrderNoListSearchModel model, out List<T> list, [CallerMemberName] string methodName = "")
+        {
+            return Query("SELECT DISTINCT DocumentNo, TransactionNo FROM InventoryTransaction WHERE TransactionType IN (" + types + @")
+                AND (IFNULL(@DocumentNumberCode, '') = '' OR DocumentNo = @DocumentNumberCode) ORDER BY DocumentNo, TransactionNo", model, out list, methodName);
+        }
 
         public int GetLoginOnline(LoginOnlineSearchModel model, out LoginOnlineViewModel data)
         {
@@ -86,17 +99,24 @@ namespace IFMS.Handy.BL
 
         public int GetStockData(StockDataSearchModel model, out List<StockDataViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT * FROM Stock WHERE Qty <> 0 AND (IFNULL(@WarehouseCode, '') = '' OR WarehouseCode = @WarehouseCode)
+                AND (IFNULL(@LocationCode, '') = '' OR LocationCode = @LocationCode) AND (IFNULL(@ItemCode, '') = '' OR ItemCode = @ItemCode)
+                AND (IFNULL(@LotNo, '') = '' OR LotNo = @LotNo) ORDER BY WarehouseCode, LocationCode, ItemCode, LotNo", model, out list);
         }
 
         public int GetItemStock(ItemStockSearchModel model, out List<ItemStockViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT s.WarehouseCode, s.LocationCode, s.ItemCode, i.ItemName, SUM(s.Qty) AS Qty FROM Stock s
+                JOIN Item i ON i.ItemCode = s.ItemCode WHERE (IFNULL(@WarehouseCode, '') = '' OR s.WarehouseCode = @WarehouseCode)
+                AND (IFNULL(@ItemCode, '') = '' OR s.ItemCode = @ItemCode) GROUP BY s.WarehouseCode, s.LocationCode, s.ItemCode, i.ItemName
+                HAVING SUM(s.Qty) <> 0 ORDER BY s.ItemCode, s.WarehouseCode, s.LocationCode", model, out list);
         }
 
         public int GetItemStockTotal(ItemStockTotalSearchModel model, out List<ItemStockTotalViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT s.ItemCode, i.ItemName, SUM(s.Qty) AS Qty FROM Stock s JOIN Item i ON i.ItemCode = s.ItemCode
+                WHERE (IFNULL(@WarehouseCode, '') = '' OR s.WarehouseCode = @WarehouseCode) AND (IFNULL(@ItemCode, '') = '' OR s.ItemCode = @ItemCode)
+                GROUP BY s.ItemCode, i.ItemName HAVING SUM(s.Qty) <> 0 ORDER BY s.ItemCode", model, out list);
         }
 
         public int GetStatus(out List<StatusViewModel> list)
@@ -106,27 +126,29 @@ namespace IFMS.Handy.BL
 
         public int GetTransSalesOrderNoList(TransSalesOrderNoListSearchModel model, out List<TransSalesOrderNoListViewModel> list)
         {
-            throw new NotImplementedException();
+            return GetDocumentTransactions("'SOI'", model, out list);
         }
 
         public int GetTransPurchaseOrderNoList(TransPurchaseOrderNoListSearchModel model, out List<TransPurchaseOrderNoListViewModel> list)
         {
-            throw new NotImplementedException();
+            return GetDocumentTransactions("'POR'", model, out list);
         }
 
         public int GetDocumentNumberBySOI_SI(DocumentNumberBySOI_SISearchModel model, out List<DocumentNumberBySOI_SIViewModel> list)
         {
-            throw new NotImplementedException();
+            return GetDocumentTransactions("'SOI', 'SI'", model, out list);
         }
 
         public int GetItemByTransSOI_SI(ItemByTransSOI_SISearchModel model, out List<ItemByTransSOI_SIViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT * FROM InventoryTransaction WHERE TransactionType IN ('SOI', 'SI')
+                AND (IFNULL(@DocumentNumberCode, '') = '' OR DocumentNo = @DocumentNumberCode)
+                AND (IFNULL(@ItemCode, '') = '' OR ItemCode = @ItemCode) ORDER BY Id", model, out list);
         }
 
         public int GetTransactionDetailByID(TransactionDetailByIDSearchModel model, out List<TransactionDetailByIDViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query("SELECT * FROM InventoryTransaction WHERE Id = @Id AND (IFNULL(@ItemCode, '') = '' OR ItemCode = @ItemCode)", model, out list);
         }
 
         public int GetPOList(out List<POListViewModel> list)
@@ -183,7 +205,8 @@ namespace IFMS.Handy.BL
 
         public int GetCompanyCodeByTransactionNo(Item_TransactionNoSearchModel model, out List<Item_TransactionNoSearchModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT DISTINCT TransactionNo AS `Transaction`, BusinessPartnerCode AS CompanyCode FROM InventoryTransaction
+                WHERE (IFNULL(@Transaction, '') = '' OR TransactionNo = @Transaction) ORDER BY TransactionNo", model, out list);
         }
 
         public int GetPickingIssueBySONo(PickingIssueBySONoSearchModel model, out List<PickingIssueBySONoViewModel> list)
@@ -234,12 +257,15 @@ namespace IFMS.Handy.BL
 
         public int GetItemCodeByCountSheet(ItemCodeByCountSheetSearchModel model, out List<ItemCodeByCountSheetViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT * FROM CountSheetDetail WHERE (IFNULL(@CountsheetCode, '') = '' OR CountSheetNo = @CountsheetCode)
+                AND (IFNULL(@ItemCode, '') = '' OR ItemCode = @ItemCode) ORDER BY CountSheetNo, ItemCode, LocationCode, LotNo", model, out list);
         }
 
         public int CheckDataExist_CountSheet(DataExist_CountSheetSearchModel model, out List<DataExist_CountSheetViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT * FROM CountSheetDetail WHERE (IFNULL(@CountSheetNo, '') = '' OR CountSheetNo = @CountSheetNo)
+                AND (IFNULL(@ItemCode, '') = '' OR ItemCode = @ItemCode) AND (IFNULL(@LocationCode, '') = '' OR LocationCode = @LocationCode)
+                AND (IFNULL(@LotNo, '') = '' OR LotNo = @LotNo) ORDER BY CountSheetNo, ItemCode, LocationCode, LotNo", model, out list);
         }
 
         public int CheckLocationManager(LocationManagerSearchModel model, out List<LocationManagerViewModel> list)
@@ -278,47 +304,54 @@ namespace IFMS.Handy.BL
 
         public int InsertBarCodeData(BarCodeDataModel model)
         {
-            throw new NotImplementedException();
+            return Execute(@"INSERT INTO BarCodeData (BarCode, ItemCode, LotNo, Qty, WarehouseCode, LocationCode, UserCode, ScanDate)
+                VALUES (@BarCode, @ItemCode, @LotNo, @Qty, @WarehouseCode, @LocationCode, @UserCode, NOW())", model);
         }
 
         public int UpdateCountSheetHeader(CountSheetModel model)
         {
-            throw new NotImplementedException();
+            return Execute("UPDATE CountSheet SET StatusCode = @StatusCode, UserCode = @UserCode WHERE CountSheetNo = @CountSheetNo", model);
         }
 
         public int UpdateCountSheetDetail(CountSheetDetailModel model)
         {
-            throw new NotImplementedException();
+            return Execute(@"INSERT INTO CountSheetDetail (CountSheetNo, ItemCode, LocationCode, LotNo, SystemQty, CountQty, UserCode)
+                VALUES (@CountSheetNo, @ItemCode, IFNULL(@LocationCode, ''), IFNULL(@LotNo, ''), 0, @CountQty, @UserCode)
+                ON DUPLICATE KEY UPDATE CountQty = VALUES(CountQty), UserCode = VALUES(UserCode)", model);
         }
 
         public int GetCountSheetNo(GetCountSheetNoSearchModel model, out List<GetCountSheetNoViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT * FROM CountSheet WHERE StatusCode = 'O'
+                AND (IFNULL(@WarehouseCode, '') = '' OR WarehouseCode = @WarehouseCode) ORDER BY CountSheetNo", model, out list);
         }
 
         public int GetCountSheetNoExist(GetCountSheetNoSearchModel model, out List<GetCountSheetNoViewModel> list)
         {
-            throw new NotImplementedException();
+            return Query("SELECT * FROM CountSheet WHERE (IFNULL(@CountSheetNo, '') = '' OR CountSheetNo = @CountSheetNo) ORDER BY CountSheetNo", model, out list);
         }
 
         public int GetInstructionNo(CheckInstructionNoModel model, out List<CheckInstructionNoModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT * FROM Instruction WHERE StatusCode = 'O'
+                AND (IFNULL(@InstructionNo, '') = '' OR InstructionNo = @InstructionNo) ORDER BY InstructionNo", model, out list);
         }
 
         public int GetItemCodeInstructionNo(GetItemCodeInstructionNoModel model, out List<GetItemCodeInstructionNoModel> list)
         {
-            throw new NotImplementedException();
+            return Query(@"SELECT n.InstructionNo, n.ProductionItemCode AS ItemCode, i.ItemName, n.Qty FROM Instruction n
+                JOIN Item i ON i.ItemCode = n.ProductionItemCode WHERE (IFNULL(@InstructionNo, '') = '' OR n.InstructionNo = @InstructionNo)
+                AND (IFNULL(@ItemCode, '') = '' OR n.ProductionItemCode = @ItemCode) ORDER BY n.InstructionNo", model, out list);
         }
 
         public int GetOperationCodeInstructionNo(GetOperationCodeInstructionNoModel model, out List<GetOperationCodeInstructionNoModel> list)
         {
-            throw new NotImplementedException();
+            return Query(InstructionRoutingSql, model, out list);
         }
 
         public int GetOperationByInstructionItem(GetOperationCodeInstructionNoModel model, out List<GetOperationCodeInstructionNoModel> list)
         {
-            throw new NotImplementedException();
+            return Query(InstructionRoutingSql, model, out list);
         }
     }
 }
