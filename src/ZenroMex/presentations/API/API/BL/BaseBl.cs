@@ -87,6 +87,8 @@ namespace IFMS.Handy.BL
             FROM SalesOrderDetail d JOIN SalesOrder s ON s.SONo = d.SONo
             LEFT JOIN " + BookedSql + " b ON b.DocumentNo = d.SONo AND b.ItemCode = d.ItemCode WHERE ";
 
+        protected const string SODetailSql = SOLineSql + "(IFNULL(@SONo, '') = '' OR d.SONo = @SONo) ORDER BY d.SONo, d.ItemCode";
+
         protected const string SOCustomerSql = @"SELECT DISTINCT b.* FROM SalesOrder s
             JOIN BusinessPartner b ON b.BusinessPartnerCode = s.CustomerCode WHERE (IFNULL(@SONo, '') = '' OR s.SONo = @SONo)";
 

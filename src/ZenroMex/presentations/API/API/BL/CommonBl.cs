@@ -222,7 +222,7 @@ namespace IFMS.Handy.BL
 
         public int GetSODetailByNo(SODetailByNoSearchModel model, out List<SODetailByNoViewModel> list)
         {
-            return Query(SOLineSql + "(IFNULL(@SONo, '') = '' OR d.SONo = @SONo) ORDER BY d.SONo, d.ItemCode", model, out list);
+            return Query(SODetailSql, model, out list);
         }
 
         public int GetWarehouse_Active(Warehouse_ActiveSearchModel model, out List<Warehouse_ActiveViewModel> list)

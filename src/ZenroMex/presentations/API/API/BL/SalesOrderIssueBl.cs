@@ -27,7 +27,7 @@ namespace IFMS.Handy.BL
 
         public int GetItem_SO(Item_SOSearchModel model, out List<Item_SOViewModel> list)
         {
-            return Query(SOLineSql + "(IFNULL(@SONo, '') = '' OR d.SONo = @SONo) ORDER BY d.SONo, d.ItemCode", model, out list);
+            return Query(SODetailSql, model, out list);
         }
 
         public int CheckItem_SO(Item_SOSearchModel model, out List<Item_SOViewModel> list, out bool flag)
