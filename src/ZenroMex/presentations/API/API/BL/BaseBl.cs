@@ -51,19 +51,8 @@ namespace IFMS.Handy.BL
         protected const string EmployeeSql = @"SELECT * FROM MCS_Employees
             WHERE (IFNULL(@EmployeeCode, '') = '' OR EmployeeCode = @EmployeeCode) ORDER BY EmployeeCode";
 
-        protected const string WarehouseSql = @"SELECT * FROM MCS_Warehouse
-            WHERE IsActive = 1 AND (IFNULL(@WarehouseCode, '') = '' OR WarehouseCode = @WarehouseCode) ORDER BY WarehouseCode";
-
-        protected const string LocationManagerSql = @"SELECT WarehouseCode, IsLocationManager FROM MCS_Warehouse
-            WHERE (IFNULL(@Warehouse, '') = '' OR WarehouseCode = @Warehouse) ORDER BY WarehouseCode";
-
         protected const string ItemLotSql = @"SELECT ItemCode, IsLotControl, IsMaxNoRunning FROM Item
             WHERE (IFNULL(@ItemCode, '') = '' OR ItemCode = @ItemCode) ORDER BY ItemCode";
-
-        protected const string LotNoSql = @"SELECT LotNo, Qty, WarehouseCode, LocationCode, ItemCode FROM Stock
-            WHERE Qty > 0 AND (IFNULL(@ItemCode, '') = '' OR ItemCode = @ItemCode)
-            AND (IFNULL(@WarehouseCode, '') = '' OR WarehouseCode = @WarehouseCode)
-            AND (IFNULL(@LocationCode, '') = '' OR LocationCode = @LocationCode) ORDER BY ItemCode, WarehouseCode, LocationCode, LotNo";
 
         protected const string CustomerSql = @"SELECT * FROM BusinessPartner
             WHERE IsActive = 1 AND IsCustomer = 1 AND (IFNULL(@Code, '') = '' OR BusinessPartnerCode = @Code) ORDER BY BusinessPartnerCode";
@@ -121,7 +110,8 @@ namespace IFMS.Handy.BL
 
         public int CheckLocationManager(LocationManagerSearchModel model, out List<LocationManagerViewModel> list, out bool flag)
         {
-            var result = Query(LocationManagerSql, model, out list);
+            var result = Query(@"SELECT WarehouseCode, IsLocationManager FROM MCS_Warehouse
+                WHERE (IFNULL(@Warehouse, '') = '' OR WarehouseCode = @Warehouse) ORDER BY WarehouseCode", model, out list);
             flag = list.Any(r => r.IsLocationManager);
             return result;
         }
@@ -134,7 +124,10 @@ namespace IFMS.Handy.BL
 
         public int GetLotNo(LotNoSearchModel model, out List<LotNoViewModel> list)
         {
-            return Query(LotNoSql, model, out list);
+            return Query(@"SELECT LotNo, Qty, WarehouseCode, LocationCode, ItemCode FROM Stock
+                WHERE Qty > 0 AND (IFNULL(@ItemCode, '') = '' OR ItemCode = @ItemCode)
+                AND (IFNULL(@WarehouseCode, '') = '' OR WarehouseCode = @WarehouseCode)
+                AND (IFNULL(@LocationCode, '') = '' OR LocationCode = @LocationCode) ORDER BY ItemCode, WarehouseCode, LocationCode, LotNo", model, out list);
         }
 
         public int GetOperationIssue(OperationIssueSearchModel model, out List<OperationIssueViewModel> list)
@@ -173,7 +166,8 @@ namespace IFMS.Handy.BL
 
         public int GetWarehouseActive(WarehouseActiveSearchModel model, out List<WarehouseActiveViewModel> list)
         {
-            return Query(WarehouseSql, model, out list);
+            return Query(@"SELECT * FROM MCS_Warehouse
+                WHERE IsActive = 1 AND (IFNULL(@WarehouseCode, '') = '' OR WarehouseCode = @WarehouseCode) ORDER BY WarehouseCode", model, out list);
         }
 
         public int GetItem_FollowPO(Item_FollowPOSearchModel model, out List<Item_FollowPOViewModel> list)

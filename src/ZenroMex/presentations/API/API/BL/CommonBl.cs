@@ -16,6 +16,15 @@ namespace IFMS.Handy.BL
             JOIN Operation o ON o.OperationCode = r.OperationCode WHERE (IFNULL(@InstructionNo, '') = '' OR n.InstructionNo = @InstructionNo)
             AND (IFNULL(@OperationCode, '') = '' OR r.OperationCode = @OperationCode) ORDER BY n.InstructionNo, r.Seq";
 
+        /// <summary>The active user with that code and password, else null.</summary>
+        private int GetUser<T>(LoginSearchModel model, out T data, [CallerMemberName] string methodName = "")
+        {
+            List<T> list;
+            var result = Query(LoginSql, model, out list, methodName);
+            data = list.FirstOrDefault();
+            return result;
+        }
+
         /// <summary>Document and transaction numbers booked with the given transaction types.</summary>
         private int GetDocumentTransactions<T>(string types, TransSalesOrderNoListSearchModel model, out List<T> list, [CallerMemberName] string methodName = "")
         {
@@ -25,10 +34,7 @@ namespace IFMS.Handy.BL
 
         public int GetLoginOnline(LoginOnlineSearchModel model, out LoginOnlineViewModel data)
         {
-            List<LoginOnlineViewModel> list;
-            var result = Query(LoginSql, model, out list);
-            data = list.FirstOrDefault();
-            return result;
+            return GetUser(model, out data);
         }
 
         public int GetScreen(LoginOnlineSearchModel model, out List<ScreenDTO> list)
@@ -39,10 +45,7 @@ namespace IFMS.Handy.BL
 
         public int GetLogin(LoginSearchModel model, out LoginViewModel data)
         {
-            List<LoginViewModel> list;
-            var result = Query(LoginSql, model, out list);
-            data = list.FirstOrDefault();
-            return result;
+            return GetUser(model, out data);
         }
 
         public int GetEmployee(EmployeeSearchModel model, out List<EmployeeViewModel> list)
@@ -270,7 +273,7 @@ namespace IFMS.Handy.BL
 
         public int CheckLocationManager(LocationManagerSearchModel model, out List<LocationManagerViewModel> list)
         {
-            return Query(LocationManagerSql, model, out list);
+            return CheckLocationManager(model, out list, out _);
         }
 
         public int GetLotNumber(LotNumberSearchModel model, out List<LotNumberViewModel> list)
@@ -292,7 +295,7 @@ namespace IFMS.Handy.BL
 
         public int CheckLotNo(CheckLotNoSearchModel model, out List<CheckLotNoViewModel> list)
         {
-            return Query(ItemLotSql, model, out list);
+            return CheckLotNo(model, out list, out _);
         }
 
         public int CheckItemLot(ItemLotSearchModel model, out List<ItemLotViewModel> list, out bool flag)

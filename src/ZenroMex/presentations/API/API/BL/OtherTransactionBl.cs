@@ -7,7 +7,7 @@ namespace IFMS.Handy.BL
     {
         public int GetWarehouseActive(out List<WarehouseActiveViewModel> list)
         {
-            return Query(WarehouseSql, new WarehouseSearchModel(), out list);
+            return GetWarehouseActive(new WarehouseActiveSearchModel(), out list);
         }
     }
 }

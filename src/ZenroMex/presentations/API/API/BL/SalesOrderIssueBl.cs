@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using IFMS.Handy.Dto;
 
 namespace IFMS.Handy.BL
@@ -10,8 +9,7 @@ namespace IFMS.Handy.BL
         {
             var result = Query(OpenSONoSql, model, out list);
             List<LocationManagerViewModel> warehouses;
-            var warehouseResult = Query(LocationManagerSql, new LocationManagerSearchModel { Warehouse = model.WarehouseCode }, out warehouses);
-            flag = warehouses.Any(w => w.IsLocationManager);
+            var warehouseResult = CheckLocationManager(new LocationManagerSearchModel { Warehouse = model.WarehouseCode }, out warehouses, out flag);
             return result != (int)EMessage.Success ? result : warehouseResult;
         }
 
@@ -39,7 +37,7 @@ namespace IFMS.Handy.BL
 
         public int CheckLotNo(LotNoSearchModel model, out List<LotNoViewModel> list, out bool flag)
         {
-            var result = Query(LotNoSql, model, out list);
+            var result = GetLotNo(model, out list);
             flag = list.Count > 0;
             return result;
         }
