@@ -35,7 +35,7 @@ namespace API.Controllers.Common
             if (dataResult != null)
             {
                 var resultScreen = _commonManager.GetScreen(model, out screen);
-                if (screen.Count > 0 && screen !=null)
+                if (screen != null && screen.Count > 0)
                 {
                     dataResult.lstScreen = screen;
                 }
