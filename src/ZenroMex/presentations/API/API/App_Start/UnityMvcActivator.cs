@@ -3,7 +3,7 @@ using System.Web.Mvc;
 using Unity.AspNet.Mvc;
 
 [assembly: WebActivatorEx.PreApplicationStartMethod(typeof(API.UnityMvcActivator), nameof(API.UnityMvcActivator.Start))]
-[assembly: WebActivatorEx.ApplicationShutdownMethodAttribute(typeof(API.UnityMvcActivator), nameof(API.UnityMvcActivator.Shutdown))]
+[assembly: WebActivatorEx.ApplicationShutdownMethod(typeof(API.UnityMvcActivator), nameof(API.UnityMvcActivator.Shutdown))]
 
 namespace API
 {

@@ -1,7 +1,7 @@
 using System.Web.Http;
 
 [assembly: WebActivatorEx.PreApplicationStartMethod(typeof(API.UnityWebApiActivator), nameof(API.UnityWebApiActivator.Start))]
-[assembly: WebActivatorEx.ApplicationShutdownMethodAttribute(typeof(API.UnityWebApiActivator), nameof(API.UnityWebApiActivator.Shutdown))]
+[assembly: WebActivatorEx.ApplicationShutdownMethod(typeof(API.UnityWebApiActivator), nameof(API.UnityWebApiActivator.Shutdown))]
 
 namespace API
 {

@@ -5,7 +5,7 @@ using System.Web.Http;
 
 namespace API.Controllers
 {
-    [RoutePrefixAttribute("api/IssueTransaction")]
+    [RoutePrefix("api/IssueTransaction")]
     public class IssueTransactionController : ApiController
     {
         private readonly IIssueTransactionBl _issueTransactionManager;
@@ -17,8 +17,8 @@ namespace API.Controllers
 
         #region Get Data
 
-        [HttpGetAttribute]
-        [RouteAttribute("GetEmployee_Code/{employeecode?}")]
+        [HttpGet]
+        [Route("GetEmployee_Code/{employeecode?}")]
         public ModelResult<Employee_CodeViewModel> GetEmployee_Code(string employeeCode = "")
         {
             List<Employee_CodeViewModel> list;
@@ -39,8 +39,8 @@ namespace API.Controllers
             return res;
         }
 
-        [HttpGetAttribute]
-        [RouteAttribute("GetLocationLevelMax/{warehouse?}")]
+        [HttpGet]
+        [Route("GetLocationLevelMax/{warehouse?}")]
         public ModelResult<LocationLevelMaxViewModel> GetLocationLevelMax(string warehouse = "")
         {
             List<LocationLevelMaxViewModel> list;
@@ -61,8 +61,8 @@ namespace API.Controllers
             return res;
         }
 
-        [HttpGetAttribute]
-        [RouteAttribute("CheckLotNo/{itemcode?}")]
+        [HttpGet]
+        [Route("CheckLotNo/{itemcode?}")]
         public ModelResult<bool> CheckLotNo(string itemCode = "")
         {
             List<CheckLotNoViewModel> list;
@@ -84,8 +84,8 @@ namespace API.Controllers
             return res;
         }
 
-        [HttpGetAttribute]
-        [RouteAttribute("CheckLocationManager/{warehouse?}")]
+        [HttpGet]
+        [Route("CheckLocationManager/{warehouse?}")]
         public ModelResult<bool> CheckLocationManager(string warehouse = "")
         {
             List<LocationManagerViewModel> list;
@@ -107,8 +107,8 @@ namespace API.Controllers
             return res;
         }
 
-        [HttpGetAttribute]
-        [RouteAttribute("GetItem_AssignWarehouse/{warehousecode?}")]
+        [HttpGet]
+        [Route("GetItem_AssignWarehouse/{warehousecode?}")]
         public ModelResult<Item_AssignWarehouseViewModel> GetItem_AssignWarehouse(string warehouseCode = "")
         {
             List<Item_AssignWarehouseViewModel> list;
@@ -129,8 +129,8 @@ namespace API.Controllers
             return res;
         }
 
-        [HttpGetAttribute]
-        [RouteAttribute("GetItem_AssignWarehouse_Location/{locationcode?}/{warehousecode?}")]
+        [HttpGet]
+        [Route("GetItem_AssignWarehouse_Location/{locationcode?}/{warehousecode?}")]
         public ModelResult<Item_AssignWarehouse_LocationViewModel> GetItem_AssignWarehouse_Location(string locationCode = "", string warehouseCode = "")
         {
             List<Item_AssignWarehouse_LocationViewModel> list;
@@ -152,8 +152,8 @@ namespace API.Controllers
             return res;
         }
 
-        [HttpGetAttribute]
-        [RouteAttribute("GetWarehouseActive/{warehousecode?}")]
+        [HttpGet]
+        [Route("GetWarehouseActive/{warehousecode?}")]
         public ModelResult<WarehouseActiveViewModel> GetWarehouseActive(string warehouseCode = "")
         {
             List<WarehouseActiveViewModel> list;
@@ -174,8 +174,8 @@ namespace API.Controllers
             return res;
         }
 
-        [HttpGetAttribute]
-        [RouteAttribute("GetItem_WarehouseAssign/{warehousecode?}")]
+        [HttpGet]
+        [Route("GetItem_WarehouseAssign/{warehousecode?}")]
         public ModelResult<Item_WarehouseAssignViewModel> GetItem_WarehouseAssign(string warehouseCode = "")
         {
             List<Item_WarehouseAssignViewModel> list;
@@ -196,8 +196,8 @@ namespace API.Controllers
             return res;
         }
 
-        [HttpGetAttribute]
-        [RouteAttribute("GetCustomer_Active")]
+        [HttpGet]
+        [Route("GetCustomer_Active")]
         public ModelResult<Customer_ActiveViewModel> GetCustomer_Active()
         {
             List<Customer_ActiveViewModel> list;
@@ -213,8 +213,8 @@ namespace API.Controllers
             return res;
         }
 
-        [HttpGetAttribute]
-        [RouteAttribute("CheckCustomer/{customercode?}")]
+        [HttpGet]
+        [Route("CheckCustomer/{customercode?}")]
         public ModelResult<CustomerViewModel> CheckCustomer(string customerCode = "")
         {
             List<CustomerViewModel> list;
@@ -235,8 +235,8 @@ namespace API.Controllers
             return res;
         }
 
-        [HttpGetAttribute]
-        [RouteAttribute("GetBusinessPartnerCode/{code?}")]
+        [HttpGet]
+        [Route("GetBusinessPartnerCode/{code?}")]
         public ModelResult<BusinessPartnerCodeViewModel> GetBusinessPartnerCode(string code = "")
         {
             List<BusinessPartnerCodeViewModel> list;
@@ -257,8 +257,8 @@ namespace API.Controllers
             return res;
         }
 
-        [HttpGetAttribute]
-        [RouteAttribute("GetBusinessPartnerCode_CustomerType/{code?}")]
+        [HttpGet]
+        [Route("GetBusinessPartnerCode_CustomerType/{code?}")]
         public ModelResult<BusinessPartnerCode_CustomerTypeViewModel> GetBusinessPartnerCode_CustomerType(string code = "")
         {
             List<BusinessPartnerCode_CustomerTypeViewModel> list;
@@ -313,8 +313,8 @@ namespace API.Controllers
             return res;
         }
 
-        [HttpGetAttribute]
-        [RouteAttribute("GetOperationIssue/{warehousecode?}")]
+        [HttpGet]
+        [Route("GetOperationIssue/{warehousecode?}")]
         public ModelResult<OperationIssueViewModel> GetOperationIssue(string warehouseCode = "")
         {
             List<OperationIssueViewModel> list;
@@ -335,8 +335,8 @@ namespace API.Controllers
             return res;
         }
 
-        [HttpGetAttribute]
-        [RouteAttribute("GetPONo_Outsource")]
+        [HttpGet]
+        [Route("GetPONo_Outsource")]
         public ModelResult<PONo_OutsourceViewModel> GetPONo_Outsource()
         {
             List<PONo_OutsourceViewModel> list;
@@ -352,8 +352,8 @@ namespace API.Controllers
             return res;
         }
 
-        [HttpGetAttribute]
-        [RouteAttribute("GetItem_TransactionNo/{transaction?}")]
+        [HttpGet]
+        [Route("GetItem_TransactionNo/{transaction?}")]
         public ModelResult<Item_TransactionNoViewModel> GetItem_TransactionNo(string transaction = "")
         {
             List<Item_TransactionNoViewModel> list;
@@ -374,8 +374,8 @@ namespace API.Controllers
             return res;
         }
 
-        [HttpGetAttribute]
-        [RouteAttribute("GetItemComponentFromBOM/{InstructionNo?}/{ProductionItemCode?}/{ItemCode?}")]
+        [HttpGet]
+        [Route("GetItemComponentFromBOM/{InstructionNo?}/{ProductionItemCode?}/{ItemCode?}")]
         public ModelResult<GetItemComponentFromBOMModel> GetItemComponentFromBOM(string InstructionNo = "", string ProductionItemCode = "", string ItemCode = "")
         {
             List<GetItemComponentFromBOMModel> list;
@@ -398,8 +398,8 @@ namespace API.Controllers
             return res;
         }
 
-        [HttpGetAttribute]
-        [RouteAttribute("GetNeedQtyComponentFromBOM/{InstructionNo?}/{ProductionItemCode?}/{ItemCode?}/")]
+        [HttpGet]
+        [Route("GetNeedQtyComponentFromBOM/{InstructionNo?}/{ProductionItemCode?}/{ItemCode?}/")]
         public ModelResult<GetItemComponentFromBOMModel> GetNeedQtyComponentFrom(string InstructionNo = "", string ProductionItemCode = "", string ItemCode = "")
         {
             List<GetItemComponentFromBOMModel> list;
