@@ -212,15 +212,15 @@ namespace API.Controllers
         public ModelResult<bool> CheckLocationManager(string warehouse = "")
         {
             List<LocationManagerViewModel> list;
-            bool isLocationManages;
+            bool isLocationManager;
             var param = new LocationManagerSearchModel();
             param.Warehouse = warehouse;
-            var result = _receiptTransactionManager.CheckLocationManager(param, out list, out isLocationManages);
+            var result = _receiptTransactionManager.CheckLocationManager(param, out list, out isLocationManager);
             ModelResult<bool> response = new ModelResult<bool>();
             response.ReturnCode = result;
             if (result == 0)
             {
-                response.Data = isLocationManages;
+                response.Data = isLocationManager;
             }
             return response;
         }

@@ -1253,16 +1253,16 @@ namespace API.Controllers.Common
         [HttpGet]
         public ModelResult<bool> CheckItemLot(string itemCode = "")
         {
-            List<ItemLotViewModel> dataResult;bool flag;
+            List<ItemLotViewModel> dataResult;bool isLotControl;
             ItemLotSearchModel searchModel = new ItemLotSearchModel();
             searchModel.ItemCode = itemCode;
-            var result = _commonManager.CheckItemLot(searchModel, out dataResult, out flag);
+            var result = _commonManager.CheckItemLot(searchModel, out dataResult, out isLotControl);
 
             var response = new ModelResult<bool>();
             response.ReturnCode = result;
             if (result == (int)EMessage.Success)
             {
-                response.Data = flag;
+                response.Data = isLotControl;
             }
             return response;
         }
@@ -1426,7 +1426,7 @@ namespace API.Controllers.Common
         /// <returns>Returns response model With Operation By InstructionNo and ItemCode,</returns>
         [Route("GetOperationByInstructionItem/{InstructionNo?}/{ItemCode?}/{Operation?}")]
         [HttpGet]
-        public ModelResult<GetOperationCodeInstructionNoModel> GetOperationCodeInstructionNo(string InstructionNo = "", string ItemCode = "", string Operation = "")
+        public ModelResult<GetOperationCodeInstructionNoModel> GetOperationByInstructionItem(string InstructionNo = "", string ItemCode = "", string Operation = "")
         {
             List<GetOperationCodeInstructionNoModel> dataResult;
             GetOperationCodeInstructionNoModel searchModel = new GetOperationCodeInstructionNoModel();

@@ -20,9 +20,9 @@ namespace API
             }
             catch(Exception ex)
             {
-                string str = string.Empty;
-                LogHelper.CreateErrorMessage(ex, "Global", "Application_Start", ref str);
-                LogHelper.GetStringError(ex, "Global", "Application_Start", str);
+                string errorMessage = string.Empty;
+                LogHelper.CreateErrorMessage(ex, "Global", "Application_Start", ref errorMessage);
+                LogHelper.GetStringError(ex, "Global", "Application_Start", errorMessage);
             }
         }
     }

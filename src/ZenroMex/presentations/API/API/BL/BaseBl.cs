@@ -108,11 +108,11 @@ namespace IFMS.Handy.BL
                 new { WarehouseCode = warehouseCode, LocationCode = locationCode, ItemCode = itemCode, PONo = poNo }, out list, methodName);
         }
 
-        public int CheckLocationManager(LocationManagerSearchModel model, out List<LocationManagerViewModel> list, out bool flag)
+        public int CheckLocationManager(LocationManagerSearchModel model, out List<LocationManagerViewModel> list, out bool isLocationManager)
         {
             var result = Query(@"SELECT WarehouseCode, IsLocationManager FROM MCS_Warehouse
                 WHERE (IFNULL(@Warehouse, '') = '' OR WarehouseCode = @Warehouse) ORDER BY WarehouseCode", model, out list);
-            flag = list.Any(r => r.IsLocationManager);
+            isLocationManager = list.Any(r => r.IsLocationManager);
             return result;
         }
 
@@ -141,10 +141,10 @@ namespace IFMS.Handy.BL
             return GetItemAssign(model.WarehouseCode, null, model.ItemCode, null, out list);
         }
 
-        public int CheckLotNo(CheckLotNoSearchModel model, out List<CheckLotNoViewModel> list, out bool flag)
+        public int CheckLotNo(CheckLotNoSearchModel model, out List<CheckLotNoViewModel> list, out bool isMaxNoRunning)
         {
             var result = Query(ItemLotSql, model, out list);
-            flag = list.Any(r => r.IsMaxNoRunning);
+            isMaxNoRunning = list.Any(r => r.IsMaxNoRunning);
             return result;
         }
 

@@ -298,10 +298,10 @@ namespace IFMS.Handy.BL
             return CheckLotNo(model, out list, out _);
         }
 
-        public int CheckItemLot(ItemLotSearchModel model, out List<ItemLotViewModel> list, out bool flag)
+        public int CheckItemLot(ItemLotSearchModel model, out List<ItemLotViewModel> list, out bool isLotControl)
         {
             var result = Query(ItemLotSql, model, out list);
-            flag = list.Any(r => r.IsLotControl);
+            isLotControl = list.Any(r => r.IsLotControl);
             return result;
         }
 

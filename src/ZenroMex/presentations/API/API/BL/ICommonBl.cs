@@ -62,7 +62,7 @@ namespace IFMS.Handy.BL
         int GetItem_PONoOutsource(Item_PONoOutsourceSearchModel model, out List<Item_PONoOutsourceViewModel> list);
         int GetPONo_Outsource(PONo_OutsourceSearchModel model, out List<PONo_OutsourceViewModel> list);
         int CheckLotNo(CheckLotNoSearchModel model, out List<CheckLotNoViewModel> list);
-        int CheckItemLot(ItemLotSearchModel model, out List<ItemLotViewModel> list, out bool flag);
+        int CheckItemLot(ItemLotSearchModel model, out List<ItemLotViewModel> list, out bool isLotControl);
         int InsertBarCodeData(BarCodeDataModel model);
         int UpdateCountSheetHeader(CountSheetModel model);
         int UpdateCountSheetDetail(CountSheetDetailModel model);

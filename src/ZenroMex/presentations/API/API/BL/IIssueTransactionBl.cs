@@ -7,8 +7,8 @@ namespace IFMS.Handy.BL
     {
         int GetEmployee_Code(Employee_CodeSearchModel model, out List<Employee_CodeViewModel> list);
         int GetLocationLevelMax(LocationLevelMaxSearchModel model, out List<LocationLevelMaxViewModel> list);
-        int CheckLotNo(CheckLotNoSearchModel model, out List<CheckLotNoViewModel> list, out bool flag);
-        int CheckLocationManager(LocationManagerSearchModel model, out List<LocationManagerViewModel> list, out bool flag);
+        int CheckLotNo(CheckLotNoSearchModel model, out List<CheckLotNoViewModel> list, out bool isMaxNoRunning);
+        int CheckLocationManager(LocationManagerSearchModel model, out List<LocationManagerViewModel> list, out bool isLocationManager);
         int GetItem_AssignWarehouse(Item_AssignWarehouseSearchModel model, out List<Item_AssignWarehouseViewModel> list);
         int GetItem_AssignWarehouse_Location(Item_AssignWarehouse_LocationSearchModel model, out List<Item_AssignWarehouse_LocationViewModel> list);
         int GetWarehouseActive(WarehouseActiveSearchModel model, out List<WarehouseActiveViewModel> list);

@@ -14,10 +14,10 @@ namespace IFMS.Handy.BL
         int GetSupplier_FollowPONo(Supplier_FollowPONoSearchModel model, out List<Supplier_FollowPONoViewModel> list);
         int GetBusinessPartnerCode(BusinessPartnerCodeSearchModel model, out List<BusinessPartnerCodeViewModel> list);
         int GetLocationLevelMax(LocationLevelMaxSearchModel model, out List<LocationLevelMaxViewModel> list);
-        int CheckLotNo(CheckLotNoSearchModel model, out List<CheckLotNoViewModel> list, out bool flag);
+        int CheckLotNo(CheckLotNoSearchModel model, out List<CheckLotNoViewModel> list, out bool isMaxNoRunning);
         int GetItem_AssignWarehouse_Location(Item_AssignWarehouse_LocationSearchModel model, out List<Item_AssignWarehouse_LocationViewModel> list);
         int GetWarehouseActive(WarehouseActiveSearchModel model, out List<WarehouseActiveViewModel> list);
-        int CheckLocationManager(LocationManagerSearchModel model, out List<LocationManagerViewModel> list, out bool flag);
+        int CheckLocationManager(LocationManagerSearchModel model, out List<LocationManagerViewModel> list, out bool isLocationManager);
         int GetItem_AssignWarehouse(Item_AssignWarehouseSearchModel model, out List<Item_AssignWarehouseViewModel> list);
         int GetItem_FollowPO(Item_FollowPOSearchModel model, out List<Item_FollowPOViewModel> list);
         int GetOperationIssue(OperationIssueSearchModel model, out List<OperationIssueViewModel> list);

@@ -23,12 +23,12 @@ namespace API.Controllers
         {
             List<Employee_CodeViewModel> list;
 
-            var CheckListModel = new Employee_CodeSearchModel
+            var searchModel = new Employee_CodeSearchModel
             {
                 EmployeeCode = employeeCode
             };
 
-            var result = _issueTransactionManager.GetEmployee_Code(CheckListModel, out list);
+            var result = _issueTransactionManager.GetEmployee_Code(searchModel, out list);
             var res = new ModelResult<Employee_CodeViewModel>();
             res.ReturnCode = result;
             if (result == 0)
@@ -45,12 +45,12 @@ namespace API.Controllers
         {
             List<LocationLevelMaxViewModel> list;
 
-            var CheckModel = new LocationLevelMaxSearchModel
+            var searchModel = new LocationLevelMaxSearchModel
             {
                 Warehouse = warehouse
             };
 
-            var result = _issueTransactionManager.GetLocationLevelMax(CheckModel, out list);
+            var result = _issueTransactionManager.GetLocationLevelMax(searchModel, out list);
             var res = new ModelResult<LocationLevelMaxViewModel>();
             res.ReturnCode = result;
             if (result == 0)
@@ -66,19 +66,19 @@ namespace API.Controllers
         public ModelResult<bool> CheckLotNo(string itemCode = "")
         {
             List<CheckLotNoViewModel> list;
-            bool b;
+            bool isMaxNoRunning;
 
-            var CheckListModel = new CheckLotNoSearchModel
+            var searchModel = new CheckLotNoSearchModel
             {
                 ItemCode = itemCode
             };
 
-            var result = _issueTransactionManager.CheckLotNo(CheckListModel, out list, out b);
+            var result = _issueTransactionManager.CheckLotNo(searchModel, out list, out isMaxNoRunning);
             var res = new ModelResult<bool>();
             res.ReturnCode = result;
             if (result == 0)
             {
-                res.Data = b;
+                res.Data = isMaxNoRunning;
             }
 
             return res;
@@ -89,19 +89,19 @@ namespace API.Controllers
         public ModelResult<bool> CheckLocationManager(string warehouse = "")
         {
             List<LocationManagerViewModel> list;
-            bool b;
+            bool isLocationManager;
 
-            var CheckListModel = new LocationManagerSearchModel
+            var searchModel = new LocationManagerSearchModel
             {
                 Warehouse = warehouse
             };
 
-            var result = _issueTransactionManager.CheckLocationManager(CheckListModel, out list, out b);
+            var result = _issueTransactionManager.CheckLocationManager(searchModel, out list, out isLocationManager);
             var res = new ModelResult<bool>();
             res.ReturnCode = result;
             if (result == 0)
             {
-                res.Data = b;
+                res.Data = isLocationManager;
             }
 
             return res;
@@ -113,12 +113,12 @@ namespace API.Controllers
         {
             List<Item_AssignWarehouseViewModel> list;
 
-            var CheckListModel = new Item_AssignWarehouseSearchModel
+            var searchModel = new Item_AssignWarehouseSearchModel
             {
                 WarehouseCode = warehouseCode
             };
 
-            var result = _issueTransactionManager.GetItem_AssignWarehouse(CheckListModel, out list);
+            var result = _issueTransactionManager.GetItem_AssignWarehouse(searchModel, out list);
             var res = new ModelResult<Item_AssignWarehouseViewModel>();
             res.ReturnCode = result;
             if (result == 0)
@@ -135,13 +135,13 @@ namespace API.Controllers
         {
             List<Item_AssignWarehouse_LocationViewModel> list;
 
-            var CheckListModel = new Item_AssignWarehouse_LocationSearchModel
+            var searchModel = new Item_AssignWarehouse_LocationSearchModel
             {
                 LocationCode = locationCode,
                 WarehouseCode = warehouseCode,
             };
 
-            var result = _issueTransactionManager.GetItem_AssignWarehouse_Location(CheckListModel, out list);
+            var result = _issueTransactionManager.GetItem_AssignWarehouse_Location(searchModel, out list);
             var res = new ModelResult<Item_AssignWarehouse_LocationViewModel>();
             res.ReturnCode = result;
             if (result == 0)
@@ -158,12 +158,12 @@ namespace API.Controllers
         {
             List<WarehouseActiveViewModel> list;
 
-            var CheckListModel = new WarehouseActiveSearchModel
+            var searchModel = new WarehouseActiveSearchModel
             {
                 WarehouseCode = warehouseCode
             };
 
-            var result = _issueTransactionManager.GetWarehouseActive(CheckListModel, out list);
+            var result = _issueTransactionManager.GetWarehouseActive(searchModel, out list);
             var res = new ModelResult<WarehouseActiveViewModel>();
             res.ReturnCode = result;
             if (result == 0)
@@ -180,12 +180,12 @@ namespace API.Controllers
         {
             List<Item_WarehouseAssignViewModel> list;
 
-            var CheckListModel = new Item_WarehouseAssignSearchModel
+            var searchModel = new Item_WarehouseAssignSearchModel
             {
                 WarehouseCode = warehouseCode
             };
 
-            var result = _issueTransactionManager.GetItem_WarehouseAssign(CheckListModel, out list);
+            var result = _issueTransactionManager.GetItem_WarehouseAssign(searchModel, out list);
             var res = new ModelResult<Item_WarehouseAssignViewModel>();
             res.ReturnCode = result;
             if (result == 0)
@@ -219,12 +219,12 @@ namespace API.Controllers
         {
             List<CustomerViewModel> list;
 
-            var CheckListModel = new CustomerSearchModel
+            var searchModel = new CustomerSearchModel
             {
                 CustomerCode = customerCode
             };
 
-            var result = _issueTransactionManager.CheckCustomer(CheckListModel, out list);
+            var result = _issueTransactionManager.CheckCustomer(searchModel, out list);
             var res = new ModelResult<CustomerViewModel>();
             res.ReturnCode = result;
             if (result == 0)
@@ -241,12 +241,12 @@ namespace API.Controllers
         {
             List<BusinessPartnerCodeViewModel> list;
 
-            var CheckListModel = new BusinessPartnerCodeSearchModel
+            var searchModel = new BusinessPartnerCodeSearchModel
             {
                 Code = code
             };
 
-            var result = _issueTransactionManager.GetBusinessPartnerCode(CheckListModel, out list);
+            var result = _issueTransactionManager.GetBusinessPartnerCode(searchModel, out list);
             var res = new ModelResult<BusinessPartnerCodeViewModel>();
             res.ReturnCode = result;
             if (result == 0)
@@ -263,12 +263,12 @@ namespace API.Controllers
         {
             List<BusinessPartnerCode_CustomerTypeViewModel> list;
 
-            var CheckListModel = new BusinessPartnerCode_CustomerTypeSearchModel
+            var searchModel = new BusinessPartnerCode_CustomerTypeSearchModel
             {
                 Code = code
             };
 
-            var result = _issueTransactionManager.GetBusinessPartnerCode_CustomerType(CheckListModel, out list);
+            var result = _issueTransactionManager.GetBusinessPartnerCode_CustomerType(searchModel, out list);
             var res = new ModelResult<BusinessPartnerCode_CustomerTypeViewModel>();
             res.ReturnCode = result;
             if (result == 0)
@@ -319,12 +319,12 @@ namespace API.Controllers
         {
             List<OperationIssueViewModel> list;
 
-            var CheckListModel = new OperationIssueSearchModel
+            var searchModel = new OperationIssueSearchModel
             {
                 WarehouseCode = warehouseCode
             };
 
-            var result = _issueTransactionManager.GetOperationIssue(CheckListModel, out list);
+            var result = _issueTransactionManager.GetOperationIssue(searchModel, out list);
             var res = new ModelResult<OperationIssueViewModel>();
             res.ReturnCode = result;
             if (result == 0)
@@ -358,12 +358,12 @@ namespace API.Controllers
         {
             List<Item_TransactionNoViewModel> list;
 
-            var CheckListModel = new Item_TransactionNoSearchModel
+            var searchModel = new Item_TransactionNoSearchModel
             {
                 Transaction = transaction
             };
 
-            var result = _issueTransactionManager.GetItem_TransactionNo(CheckListModel, out list);
+            var result = _issueTransactionManager.GetItem_TransactionNo(searchModel, out list);
             var res = new ModelResult<Item_TransactionNoViewModel>();
             res.ReturnCode = result;
             if (result == 0)
@@ -380,14 +380,14 @@ namespace API.Controllers
         {
             List<GetItemComponentFromBOMModel> list;
 
-            var CheckListModel = new GetItemComponentFromBOMModel
+            var searchModel = new GetItemComponentFromBOMModel
             {
                 InstructionNo = InstructionNo,
                 ProductionItemCode = ProductionItemCode,
                 ItemCode = ItemCode
             };
 
-            var result = _issueTransactionManager.GetItemComponentFromBOM(CheckListModel, out list);
+            var result = _issueTransactionManager.GetItemComponentFromBOM(searchModel, out list);
             var res = new ModelResult<GetItemComponentFromBOMModel>();
             res.ReturnCode = result;
             if (result == 0)
@@ -400,18 +400,18 @@ namespace API.Controllers
 
         [HttpGet]
         [Route("GetNeedQtyComponentFromBOM/{InstructionNo?}/{ProductionItemCode?}/{ItemCode?}/")]
-        public ModelResult<GetItemComponentFromBOMModel> GetNeedQtyComponentFrom(string InstructionNo = "", string ProductionItemCode = "", string ItemCode = "")
+        public ModelResult<GetItemComponentFromBOMModel> GetNeedQtyComponentFromBOM(string InstructionNo = "", string ProductionItemCode = "", string ItemCode = "")
         {
             List<GetItemComponentFromBOMModel> list;
 
-            var CheckListModel = new GetItemComponentFromBOMModel
+            var searchModel = new GetItemComponentFromBOMModel
             {
                 InstructionNo = InstructionNo,
                 ProductionItemCode = ProductionItemCode,
                 ItemCode = ItemCode
             };
 
-            var result = _issueTransactionManager.GetNeedQtyComponentFromBOM(CheckListModel, out list);
+            var result = _issueTransactionManager.GetNeedQtyComponentFromBOM(searchModel, out list);
             var res = new ModelResult<GetItemComponentFromBOMModel>();
             res.ReturnCode = result;
             if (result == 0)
