@@ -23,7 +23,7 @@ namespace API.Controllers
             var result = _otherTransactionManager.GetWarehouseActive(out list);
             ModelResult<WarehouseActiveViewModel> response = new ModelResult<WarehouseActiveViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -41,7 +41,7 @@ namespace API.Controllers
             var result = _otherTransactionManager.GetOperationIssue(param, out list);
             ModelResult<OperationIssueViewModel> response = new ModelResult<OperationIssueViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -57,7 +57,7 @@ namespace API.Controllers
             var result = _otherTransactionManager.GetLocationLevelMax(param, out list);
             ModelResult<LocationLevelMaxViewModel> response = new ModelResult<LocationLevelMaxViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -73,7 +73,7 @@ namespace API.Controllers
             var result = _otherTransactionManager.GetItem_AssignWarehouse(param, out list);
             ModelResult<Item_AssignWarehouseViewModel> response = new ModelResult<Item_AssignWarehouseViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -90,7 +90,7 @@ namespace API.Controllers
             var result = _otherTransactionManager.CheckLotNo(param, out list, out isMaxNoRunning);
             ModelResult<bool> response = new ModelResult<bool>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.Data = isMaxNoRunning;
             }
@@ -105,7 +105,7 @@ namespace API.Controllers
             var result = _otherTransactionManager.GetLotNo(model, out list);
             ModelResult<LotNoViewModel> response = new ModelResult<LotNoViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -122,7 +122,7 @@ namespace API.Controllers
             var result = _otherTransactionManager.GetItem_AssignWarehouse_Location(param, out list);
             ModelResult<Item_AssignWarehouse_LocationViewModel> response = new ModelResult<Item_AssignWarehouse_LocationViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -139,7 +139,7 @@ namespace API.Controllers
             var result = _otherTransactionManager.CheckLocationManager(param, out list, out isLocationManager);
             ModelResult<bool> response = new ModelResult<bool>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.Data = isLocationManager;
             }

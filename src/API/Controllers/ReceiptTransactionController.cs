@@ -23,7 +23,7 @@ namespace API.Controllers
             var result = _receiptTransactionManager.GetItem_Warehouse(out list);
             ModelResult<Item_WarehouseViewModel> response = new ModelResult<Item_WarehouseViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -39,7 +39,7 @@ namespace API.Controllers
             var result = _receiptTransactionManager.GetItem_WarehouseAssign(param, out list);
             ModelResult<Item_WarehouseAssignViewModel> response = new ModelResult<Item_WarehouseAssignViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -55,7 +55,7 @@ namespace API.Controllers
             var result = _receiptTransactionManager.GetPONo_Status(param, out list);
             ModelResult<PONo_StatusViewModel> response = new ModelResult<PONo_StatusViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -71,7 +71,7 @@ namespace API.Controllers
             var result = _receiptTransactionManager.GetSetting_LotNo_PurchaseReceipt(out list);
             ModelResult<Setting_LotNo_PurchaseReceiptViewModel> response = new ModelResult<Setting_LotNo_PurchaseReceiptViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -86,7 +86,7 @@ namespace API.Controllers
             var result = _receiptTransactionManager.GetSetting_LotNo_PurchaseOrderReceipt(out list);
             ModelResult<Setting_LotNo_PurchaseOrderReceiptViewModel> response = new ModelResult<Setting_LotNo_PurchaseOrderReceiptViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -102,7 +102,7 @@ namespace API.Controllers
             var result = _receiptTransactionManager.GetLot_SupplierCode(param, out list);
             ModelResult<Lot_SupplierCodeViewModel> response = new ModelResult<Lot_SupplierCodeViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -118,7 +118,7 @@ namespace API.Controllers
             var result = _receiptTransactionManager.GetSupplier_FollowPONo(param, out list);
             ModelResult<Supplier_FollowPONoViewModel> response = new ModelResult<Supplier_FollowPONoViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -134,7 +134,7 @@ namespace API.Controllers
             var result = _receiptTransactionManager.GetBusinessPartnerCode(param, out list);
             ModelResult<BusinessPartnerCodeViewModel> response = new ModelResult<BusinessPartnerCodeViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -150,7 +150,7 @@ namespace API.Controllers
             var result = _receiptTransactionManager.GetLocationLevelMax(param, out list);
             ModelResult<LocationLevelMaxViewModel> response = new ModelResult<LocationLevelMaxViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -168,7 +168,7 @@ namespace API.Controllers
             var result = _receiptTransactionManager.CheckLotNo(param, out list, out isMaxNoRunning);
             ModelResult<bool> response = new ModelResult<bool>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.Data = isMaxNoRunning;
             }
@@ -185,7 +185,7 @@ namespace API.Controllers
             var result = _receiptTransactionManager.GetItem_AssignWarehouse_Location(param, out list);
             ModelResult<Item_AssignWarehouse_LocationViewModel> response = new ModelResult<Item_AssignWarehouse_LocationViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -201,7 +201,7 @@ namespace API.Controllers
             var result = _receiptTransactionManager.GetWarehouseActive(param, out list);
             ModelResult<WarehouseActiveViewModel> response = new ModelResult<WarehouseActiveViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -218,7 +218,7 @@ namespace API.Controllers
             var result = _receiptTransactionManager.CheckLocationManager(param, out list, out isLocationManager);
             ModelResult<bool> response = new ModelResult<bool>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.Data = isLocationManager;
             }
@@ -235,7 +235,7 @@ namespace API.Controllers
             var result = _receiptTransactionManager.GetItem_AssignWarehouse(param, out list);
             ModelResult<Item_AssignWarehouseViewModel> response = new ModelResult<Item_AssignWarehouseViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -251,7 +251,7 @@ namespace API.Controllers
             var result = _receiptTransactionManager.GetItem_FollowPO(param, out list);
             ModelResult<Item_FollowPOViewModel> response = new ModelResult<Item_FollowPOViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -268,7 +268,7 @@ namespace API.Controllers
             var result = _receiptTransactionManager.GetOperationIssue(param, out list);
             ModelResult<OperationIssueViewModel> response = new ModelResult<OperationIssueViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }
@@ -284,7 +284,7 @@ namespace API.Controllers
             var result = _receiptTransactionManager.GetItem_TransactionNo(param, out list);
             ModelResult<Item_TransactionNoViewModel> response = new ModelResult<Item_TransactionNoViewModel>();
             response.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 response.ListData = list;
             }

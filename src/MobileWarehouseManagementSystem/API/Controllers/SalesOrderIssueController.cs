@@ -32,7 +32,7 @@ namespace API.Controllers
                 ReturnCode = returnCode
             };
 
-            if (returnCode == 0)
+            if (returnCode == (int)EMessage.Success)
             {
                  
                 result.Data = isLocationManager;
@@ -53,7 +53,7 @@ namespace API.Controllers
                 ReturnCode = returnCode
             };
 
-            if (returnCode == 0)
+            if (returnCode == (int)EMessage.Success)
             {
                 result.ListData= listModel;
             }
@@ -73,7 +73,7 @@ namespace API.Controllers
                 ReturnCode = returnCode
             };
 
-            if (returnCode == 0)
+            if (returnCode == (int)EMessage.Success)
             {
                 result.ListData = listModel;
             }
@@ -93,7 +93,7 @@ namespace API.Controllers
                 ReturnCode = returnCode
             };
 
-            if (returnCode == 0)
+            if (returnCode == (int)EMessage.Success)
             {
                 result.ListData = listModel;
             }
@@ -114,7 +114,7 @@ namespace API.Controllers
                 ReturnCode = returnCode
             };
 
-            if (returnCode == 0)
+            if (returnCode == (int)EMessage.Success)
             {
                 result.Data = isExist ;
             }
@@ -135,7 +135,7 @@ namespace API.Controllers
                 ReturnCode = returnCode
             };
 
-            if (returnCode == 0)
+            if (returnCode == (int)EMessage.Success)
             {
                 result.Data = isLocationManager;
             }
@@ -155,7 +155,7 @@ namespace API.Controllers
                 ReturnCode = returnCode
             };
 
-            if (returnCode == 0)
+            if (returnCode == (int)EMessage.Success)
             {
                 result.ListData = listModel;
             }
@@ -175,7 +175,7 @@ namespace API.Controllers
                 ReturnCode = returnCode
             };
 
-            if (returnCode == 0)
+            if (returnCode == (int)EMessage.Success)
             {
                 result.ListData = listModel;
             }
@@ -196,7 +196,7 @@ namespace API.Controllers
                 ReturnCode = returnCode
             };
 
-            if (returnCode == 0)
+            if (returnCode == (int)EMessage.Success)
             {
                 result.Data = isExist;
             }

@@ -29,7 +29,7 @@ namespace API.Controllers
                 ReturnCode = returnCode
             };
 
-            if (returnCode == 0)
+            if (returnCode == (int)EMessage.Success)
             {
                 result.ListData = listModel;
             }
@@ -53,7 +53,7 @@ namespace API.Controllers
                 ReturnCode = returnCode
             };
 
-            if (returnCode == 0)
+            if (returnCode == (int)EMessage.Success)
             {
                 result.ListData = listModel;
             }
@@ -76,7 +76,7 @@ namespace API.Controllers
                 ReturnCode = returnCode
             };
 
-            if (returnCode == 0)
+            if (returnCode == (int)EMessage.Success)
             {
                 result.ListData = listModel;
             }
@@ -99,7 +99,7 @@ namespace API.Controllers
                 ReturnCode = returnCode
             };
 
-            if (returnCode == 0)
+            if (returnCode == (int)EMessage.Success)
             {
                 result.ListData = listModel;
             }
@@ -119,7 +119,7 @@ namespace API.Controllers
                 ReturnCode = returnCode
             };
 
-            if (returnCode == 0)
+            if (returnCode == (int)EMessage.Success)
             {
                 result.ListData = listModel;
             }
@@ -139,7 +139,7 @@ namespace API.Controllers
                 ReturnCode = returnCode
             };
 
-            if (returnCode == 0)
+            if (returnCode == (int)EMessage.Success)
             {
                 result.ListData = listModel;
             }
@@ -159,7 +159,7 @@ namespace API.Controllers
                 ReturnCode = returnCode
             };
 
-            if (returnCode == 0)
+            if (returnCode == (int)EMessage.Success)
             {
                 result.ListData = listModel;
             }

@@ -31,7 +31,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.GetEmployee_Code(searchModel, out list);
             var res = new ModelResult<Employee_CodeViewModel>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.ListData = list;
             }
@@ -53,7 +53,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.GetLocationLevelMax(searchModel, out list);
             var res = new ModelResult<LocationLevelMaxViewModel>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.ListData = list;
             }
@@ -76,7 +76,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.CheckLotNo(searchModel, out list, out isMaxNoRunning);
             var res = new ModelResult<bool>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.Data = isMaxNoRunning;
             }
@@ -99,7 +99,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.CheckLocationManager(searchModel, out list, out isLocationManager);
             var res = new ModelResult<bool>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.Data = isLocationManager;
             }
@@ -121,7 +121,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.GetItem_AssignWarehouse(searchModel, out list);
             var res = new ModelResult<Item_AssignWarehouseViewModel>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.ListData = list;
             }
@@ -144,7 +144,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.GetItem_AssignWarehouse_Location(searchModel, out list);
             var res = new ModelResult<Item_AssignWarehouse_LocationViewModel>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.ListData = list;
             }
@@ -166,7 +166,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.GetWarehouseActive(searchModel, out list);
             var res = new ModelResult<WarehouseActiveViewModel>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.ListData = list;
             }
@@ -188,7 +188,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.GetItem_WarehouseAssign(searchModel, out list);
             var res = new ModelResult<Item_WarehouseAssignViewModel>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.ListData = list;
             }
@@ -205,7 +205,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.GetCustomer_Active(out list);
             var res = new ModelResult<Customer_ActiveViewModel>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.ListData = list;
             }
@@ -227,7 +227,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.CheckCustomer(searchModel, out list);
             var res = new ModelResult<CustomerViewModel>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.ListData = list;
             }
@@ -249,7 +249,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.GetBusinessPartnerCode(searchModel, out list);
             var res = new ModelResult<BusinessPartnerCodeViewModel>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.ListData = list;
             }
@@ -271,7 +271,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.GetBusinessPartnerCode_CustomerType(searchModel, out list);
             var res = new ModelResult<BusinessPartnerCode_CustomerTypeViewModel>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.ListData = list;
             }
@@ -288,7 +288,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.GetItem_WH_Location_PONo(model, out list);
             var res = new ModelResult<Item_WH_Location_PONoViewModel>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.ListData = list;
             }
@@ -305,7 +305,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.GetLotNo(model, out list);
             var res = new ModelResult<LotNoViewModel>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.ListData = list;
             }
@@ -327,7 +327,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.GetOperationIssue(searchModel, out list);
             var res = new ModelResult<OperationIssueViewModel>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.ListData = list;
             }
@@ -344,7 +344,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.GetPONo_Outsource(out list);
             var res = new ModelResult<PONo_OutsourceViewModel>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.ListData = list;
             }
@@ -366,7 +366,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.GetItem_TransactionNo(searchModel, out list);
             var res = new ModelResult<Item_TransactionNoViewModel>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.ListData = list;
             }
@@ -390,7 +390,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.GetItemComponentFromBOM(searchModel, out list);
             var res = new ModelResult<GetItemComponentFromBOMModel>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.ListData = list;
             }
@@ -414,7 +414,7 @@ namespace API.Controllers
             var result = _issueTransactionManager.GetNeedQtyComponentFromBOM(searchModel, out list);
             var res = new ModelResult<GetItemComponentFromBOMModel>();
             res.ReturnCode = result;
-            if (result == 0)
+            if (result == (int)EMessage.Success)
             {
                 res.ListData = list;
             }
