@@ -34,7 +34,7 @@ namespace API.Controllers.Common
             var result = _commonManager.GetLoginOnline(model, out dataResult);
             if (dataResult != null)
             {
-                var resultScreen = _commonManager.GetScreen(model, out screen);
+                _commonManager.GetScreen(model, out screen);
                 if (screen != null && screen.Count > 0)
                 {
                     dataResult.lstScreen = screen;
